@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace SelvaZa
+{
+    /// <summary>
+    /// Line item row in invitem, tied to its header through invid, with per-line discount and tax;
+    /// no primary key column is set.
+    /// </summary>
+    public class InvDetail : BraviTia.Entity
+    {
+        public InvDetail()
+        {
+            //Initialize internal variables
+            tableName = "invitem";
+        }
+
+        #region Public Properties
+
+        public int invid { get; set; }
+
+        public int itemid { get; set; }
+
+        public string itemcode { get; set; }
+
+        public string itemname { get; set; }
+
+        public double price { get; set; }
+
+        public double quantity { get; set; }
+
+        public double discper { get; set; }
+
+        public double discamt { get; set; }
+
+        public double totalamt { get; set; }
+
+        public string unit { get; set; }
+
+        public int srno { get; set; }
+
+        public double taxrate1 { get; set; }
+
+        public double taxamount1 { get; set; }
+
+        #endregion Public Properties
+        /// <summary>
+        /// Same check as FIDetail.IsPendInv, but reads GetInvPendPay: true when any of the
+        /// customer's invoices has pending above zero.
+        /// </summary>
+        public static bool IsPendInv(int custid)
+        {
+            System.Data.DataTable dt = Payments.GetInvPendPay(custid);
+            System.Data.DataRow[] dr = dt.Select("pending > 0");
+            if (dr.Length == 0)
+                return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Returns null when nothing is pending or the list is not confirmed; otherwise the picked
+        /// rows, several allowed.
+        /// </summary>
+        public static System.Data.DataRow[] ShowPendList(System.Windows.Forms.Control X, System.Drawing.Point p, int custid)
+        {
+            frmShowList frm = new frmShowList();
+            System.Data.DataRow[] mRow = null;
+
+            System.Data.DataTable dt = Payments.GetInvPendPay(custid);
+
+            System.Data.DataRow[] dr = dt.Select("pending > 0");
+            if (dr.Length == 0)
+                return mRow;
+
+            if (dr != null)
+            {
+                // ImportRow fills only columns whose names match, so the popup shows these six
+                // fields whatever else the query returns.
+                System.Data.DataTable dttmp = new System.Data.DataTable();
+                dttmp.Columns.Add("invid", System.Type.GetType("System.Int32"));
+                dttmp.Columns.Add("refno", System.Type.GetType("System.String"));
+                dttmp.Columns.Add("invdate", System.Type.GetType("System.DateTime"));
+                dttmp.Columns.Add("netamount", System.Type.GetType("System.Double"));
+                dttmp.Columns.Add("amount", System.Type.GetType("System.Double"));
+                dttmp.Columns.Add("pending", System.Type.GetType("System.Double"));
+                foreach (DataRow row in dr)
+                {
+                    dttmp.ImportRow(row);
+                }
+
+                frm.formText = "Pending Bils";
+                frm.ssFilter = "";
+                frm.multiSelect = true;
+                if (frm.ShowList(dttmp, X, p))
+                {
+                    mRow = frm.SelectedRows;
+                }
+                frm.Close();
+            }
+            return mRow;
+
+        }
+    }
+}
