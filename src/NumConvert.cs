@@ -324,8 +324,8 @@ namespace SelvaZa {
             catch (Exception exception) {
                 // Any failure inside the converters is logged and shown to the user, and empty
                 // text is returned, so callers get no exception from here.
-                bi.ceo(cc.cya(-1197458261), cc.cya(-1197458248) + exception.Message.ToString() + cc.cya(-1197458227) + exception.StackTrace.ToString());
-                CraveLibrary.Msg.Error(cc.cya(-1197342267));
+                Program.LogError(cc.cya(-1197458261), cc.cya(-1197458248) + exception.Message.ToString() + cc.cya(-1197458227) + exception.StackTrace.ToString());
+                BraviTia.Msg.Error(cc.cya(-1197342267));
                 return string.Empty;
             }
         }

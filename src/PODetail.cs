@@ -4,9 +4,9 @@ namespace SelvaZa {
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class PODetail : l {
+    public class PODetail : BraviTia.Entity {
         public PODetail() {
-            this.va = cc.cya(-1197399842);
+            tableName = cc.cya(-1197399842);
         }
 
         public string itemcode { get; set; }
@@ -41,11 +41,11 @@ namespace SelvaZa {
         /// lookup.
         /// </summary>
         public static DataTable GetPendingPO(int poid) {
-            DataTable dt = l.ejh(cc.cya(-1197341620) + poid.ToString() + cc.cya(-1197341794));
+            DataTable dt = DataLayer.GetTable(cc.cya(-1197341620) + poid.ToString() + cc.cya(-1197341794));
             if (dt.Rows.Count > 0) {
                 dt.Columns.Add(cc.cya(-1197313559), Type.GetType(cc.cya(-1197466895)));
                 for (int x = 0; x < dt.Rows.Count; x++) {
-                    DataTable dt2 = l.ejh(cc.cya(-1197341783) + poid.ToString() + cc.cya(-1197459516) + dt.Rows[x][cc.cya(-1197466140)].ToString());
+                    DataTable dt2 = DataLayer.GetTable(cc.cya(-1197341783) + poid.ToString() + cc.cya(-1197459516) + dt.Rows[x][cc.cya(-1197466140)].ToString());
                     double d = 0.0;
                     // The lookup must return at least one row. Its first cell is parsed, and an
                     // empty or DBNull value counts as 0.
@@ -62,13 +62,13 @@ namespace SelvaZa {
         /// The condition is passed to the list unchanged, and Loc sets where the list appears.
         /// </summary>
         public static DataRow[] ShowList(Control c, Point Loc, string condition) {
-            q list = new q();
+            frmShowList list = new frmShowList();
             DataRow[] drc = null;
-            list.xv(cc.cya(-1197341336));
-            list.xu(cc.cya(-1197341566));
-            list.xu(true);
-            if (list.xu(cc.cya(-1197341527), condition, cc.cya(-1197466155), c, Loc)) {
-                drc = list.xb;
+            list.formText = cc.cya(-1197341336);
+            list.sqlString = cc.cya(-1197341566);
+            list.multiSelect = true;
+            if (list.ShowList(cc.cya(-1197341527), condition, cc.cya(-1197466155), c, Loc)) {
+                drc = list.SelectedRows;
             }
             list.Close();
             return drc;
@@ -78,7 +78,7 @@ namespace SelvaZa {
         /// Returns null when the order has no lines or when the filter leaves none.
         /// </summary>
         public static DataRow[] ShowPendList(Control c, Point Loc, int poid) {
-            q list = new q();
+            frmShowList list = new frmShowList();
             DataRow[] drc = null;
             DataTable dt = GetPendingPO(poid);
             if (dt == null) {
@@ -100,11 +100,11 @@ namespace SelvaZa {
             foreach (DataRow r in dr) {
                 temp.ImportRow(r);
             }
-            list.xv(cc.cya(-1197341512));
-            list.xu(cc.cya(-1197341693));
-            list.xu(true);
-            if (list.xu(temp, c, Loc)) {
-                drc = list.xb;
+            list.formText = cc.cya(-1197341512);
+            list.sqlString = cc.cya(-1197341693);
+            list.multiSelect = true;
+            if (list.ShowList(temp, c, Loc)) {
+                drc = list.SelectedRows;
             }
             list.Close();
             return drc;

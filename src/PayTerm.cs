@@ -2,39 +2,39 @@ namespace SelvaZa {
     using System.Data;
     using System.Windows.Forms;
 
-    public class PayTerm : l {
+    public class PayTerm : BraviTia.Entity {
         public PayTerm() {
-            this.va = cc.cya(-1197301597);
-            this.vd = cc.cya(-1197446730);
+            tableName = cc.cya(-1197301597);
+            primaryKeyColumn = cc.cya(-1197446730);
         }
 
         /// <summary>
         /// Sets the same va and vd as the default constructor, then loads the record for rowid
-        /// through vi.
+        /// through Load.
         /// </summary>
         public PayTerm(string rowid) {
-            this.va = cc.cya(-1197301597);
-            this.vd = cc.cya(-1197446730);
-            this.vi(rowid);
+            tableName = cc.cya(-1197301597);
+            primaryKeyColumn = cc.cya(-1197446730);
+            this.Load(rowid);
         }
 
         public string payterm { get; set; }
 
         /// <summary>
-        /// Returns the chosen rows, or null when xu reports no selection. The list is closed on
+        /// Returns the chosen rows, or null when ShowList reports no selection. The list is closed on
         /// both paths.
         /// </summary>
         public static DataRow[] ShowList(Control c) {
-            q list = new q();
+            frmShowList list = new frmShowList();
             DataRow[] drc = null;
-            list.xv(cc.cya(-1197301581));
-            list.xu(cc.cya(-1197280280));
-            list.xw(cc.cya(-1197280295));
-            dp frm = new dp();
-            frm.MdiParent = bi.cel;
-            list.wy = frm;
-            if (list.xu(cc.cya(-1197446730), string.Empty, cc.cya(-1197301597), c)) {
-                drc = list.xb;
+            list.formText = cc.cya(-1197301581);
+            list.sqlString = cc.cya(-1197280280);
+            list.ssFilter = cc.cya(-1197280295);
+            frmPayTerm frm = new frmPayTerm();
+            frm.MdiParent = Program.MainForm;
+            list._functionOpener = frm;
+            if (list.ShowList(cc.cya(-1197446730), string.Empty, cc.cya(-1197301597), c)) {
+                drc = list.SelectedRows;
             }
             list.Close();
             return drc;

@@ -4,26 +4,26 @@ namespace SelvaZa {
 
     /// <summary>
     /// Received and outstanding amounts for product, service and other invoices, plus a customer
-    /// balance as of a date. Every invoice lookup is scoped by ProgSettings.efj.
+    /// balance as of a date. Every invoice lookup is scoped by ProgSettings.compid.
     /// </summary>
     public static class Payments {
         public static DataTable GetInvPendPay(int custid) {
             // Lists a customer's invoices and adds two computed columns: the received total and
             // the outstanding amount.
-            DataTable table = l.ejh(cc.cya(-1197307427) + custid.ToString() + cc.cya(-1197350392) + ProgSettings.efj);
+            DataTable table = DataLayer.GetTable(cc.cya(-1197307427) + custid.ToString() + cc.cya(-1197350392) + ProgSettings.compid);
             table.Columns.Add(cc.cya(-1197407235), Type.GetType(cc.cya(-1197466895)));
             table.Columns.Add(cc.cya(-1197349045), Type.GetType(cc.cya(-1197466895)));
             foreach (DataRow row in table.Rows) {
                 // Received is the sum of two separate lookups, and a missing row or a DBNull value
                 // counts as 0. These are the same two queries GetRecInv runs, so this column
                 // equals GetRecInv for the invoice.
-                DataRow row2 = l.ejj(cc.cya(-1197307627) + ProgSettings.efj.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307521));
+                DataRow row2 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307521));
                 double num = Convert.ToDouble(row[cc.cya(-1197459173)]);
                 double num2 = 0.0;
                 if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
                     num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
                 }
-                DataRow row3 = l.ejj(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.efj.ToString() + cc.cya(-1197307521));
+                DataRow row3 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307521));
                 double num3 = 0.0;
                 if ((row3 != null) && (row3[cc.cya(-1197407235)] != DBNull.Value)) {
                     num3 = Convert.ToDouble(row3[cc.cya(-1197407235)]);
@@ -37,12 +37,12 @@ namespace SelvaZa {
         }
 
         /// <summary>
-        /// Net amount from the header loaded by vh, minus GetRecInv.
+        /// Net amount from the header loaded by Load, minus GetRecInv.
         /// </summary>
         public static double GetInvBal(int invid) {
             double num = 0.0;
             InvHeader header = new InvHeader();
-            header.vh(invid);
+            header.Load(invid);
             num = header.netamount - GetRecInv(invid);
             return num;
         }
@@ -51,12 +51,12 @@ namespace SelvaZa {
         /// Sum of the two received lookups, or 0 when neither returns a value.
         /// </summary>
         public static double GetRecInv(int invid) {
-            DataRow row = l.ejj(cc.cya(-1197307627) + ProgSettings.efj.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307521));
+            DataRow row = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307521));
             double num = 0.0;
             if ((row != null) && (row[cc.cya(-1197407235)] != DBNull.Value)) {
                 num = Convert.ToDouble(row[cc.cya(-1197407235)]);
             }
-            DataRow row2 = l.ejj(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.efj.ToString() + cc.cya(-1197307521));
+            DataRow row2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307521));
             double num2 = 0.0;
             if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
                 num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
@@ -69,17 +69,17 @@ namespace SelvaZa {
         /// and it must stay the same as in GetServRecInv.
         /// </summary>
         public static DataTable GetServInvPendPay(int custid) {
-            DataTable table = l.ejh(cc.cya(-1197307687) + custid.ToString() + cc.cya(-1197350392) + ProgSettings.efj);
+            DataTable table = DataLayer.GetTable(cc.cya(-1197307687) + custid.ToString() + cc.cya(-1197350392) + ProgSettings.compid);
             table.Columns.Add(cc.cya(-1197407235), Type.GetType(cc.cya(-1197466895)));
             table.Columns.Add(cc.cya(-1197349045), Type.GetType(cc.cya(-1197466895)));
             foreach (DataRow row in table.Rows) {
-                DataRow row2 = l.ejj(cc.cya(-1197307627) + ProgSettings.efj.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307859));
+                DataRow row2 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307859));
                 double num = Convert.ToDouble(row[cc.cya(-1197459173)]);
                 double num2 = 0.0;
                 if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
                     num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
                 }
-                DataRow row3 = l.ejj(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.efj.ToString() + cc.cya(-1197307859));
+                DataRow row3 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307859));
                 double num3 = 0.0;
                 if ((row3 != null) && (row3[cc.cya(-1197407235)] != DBNull.Value)) {
                     num3 = Convert.ToDouble(row3[cc.cya(-1197407235)]);
@@ -93,18 +93,18 @@ namespace SelvaZa {
         public static double GetServInvBal(int invid) {
             double num = 0.0;
             ServInvHeader header = new ServInvHeader();
-            header.vh(invid);
+            header.Load(invid);
             num = header.netamount - GetServRecInv(invid);
             return num;
         }
 
         public static double GetServRecInv(int invid) {
-            DataRow row = l.ejj(cc.cya(-1197307627) + ProgSettings.efj.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307859));
+            DataRow row = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307859));
             double num = 0.0;
             if ((row != null) && (row[cc.cya(-1197407235)] != DBNull.Value)) {
                 num = Convert.ToDouble(row[cc.cya(-1197407235)]);
             }
-            DataRow row2 = l.ejj(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.efj.ToString() + cc.cya(-1197307859));
+            DataRow row2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307859));
             double num2 = 0.0;
             if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
                 num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
@@ -117,17 +117,17 @@ namespace SelvaZa {
         /// same as in GetOtherRecInv.
         /// </summary>
         public static DataTable GetOtherInvPendPay(int custid) {
-            DataTable table = l.ejh(cc.cya(-1197307834) + (custid.ToString() + cc.cya(-1197350392) + ProgSettings.efj));
+            DataTable table = DataLayer.GetTable(cc.cya(-1197307834) + (custid.ToString() + cc.cya(-1197350392) + ProgSettings.compid));
             table.Columns.Add(cc.cya(-1197407235), Type.GetType(cc.cya(-1197466895)));
             table.Columns.Add(cc.cya(-1197349045), Type.GetType(cc.cya(-1197466895)));
             foreach (DataRow row in table.Rows) {
-                DataRow row2 = l.ejj(cc.cya(-1197307627) + (ProgSettings.efj.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197295743)));
+                DataRow row2 = DataLayer.GetRow(cc.cya(-1197307627) + (ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197295743)));
                 double num = Convert.ToDouble(row[cc.cya(-1197459173)]);
                 double num2 = 0.0;
                 if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
                     num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
                 }
-                DataRow row3 = l.ejj(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.efj.ToString() + cc.cya(-1197295743));
+                DataRow row3 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197295743));
                 double num3 = 0.0;
                 if ((row3 != null) && (row3[cc.cya(-1197407235)] != DBNull.Value)) {
                     num3 = Convert.ToDouble(row3[cc.cya(-1197407235)]);
@@ -141,18 +141,18 @@ namespace SelvaZa {
         public static double GetOtherInvBal(int invid) {
             double num = 0.0;
             FIHeader header = new FIHeader();
-            header.vh(invid);
+            header.Load(invid);
             num = header.netamount - GetOtherRecInv(invid);
             return num;
         }
 
         public static double GetOtherRecInv(int invid) {
-            DataRow row = l.ejj(cc.cya(-1197307627) + ProgSettings.efj.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197295743));
+            DataRow row = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197295743));
             double num = 0.0;
             if ((row != null) && (row[cc.cya(-1197407235)] != DBNull.Value)) {
                 num = Convert.ToDouble(row[cc.cya(-1197407235)]);
             }
-            DataRow row2 = l.ejj(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.efj.ToString() + cc.cya(-1197295743));
+            DataRow row2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197295743));
             double num2 = 0.0;
             if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
                 num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
@@ -168,13 +168,13 @@ namespace SelvaZa {
         public static double GetCustBal(int custid, DateTime asondate) {
             double num = 0.0;
             double num2 = 0.0;
-            DataRow row = l.ejj(cc.cya(-1197295684) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
-            DataRow row2 = l.ejj(cc.cya(-1197295625) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
+            DataRow row = DataLayer.GetRow(cc.cya(-1197295684) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
+            DataRow row2 = DataLayer.GetRow(cc.cya(-1197295625) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
             DataRow row3 = null;
             // The third sum is only fetched when this setting is 1. Otherwise row3 stays null and
             // adds nothing.
-            if (ProgSettings.eip() == 1) {
-                row3 = l.ejj(cc.cya(-1197295798) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
+            if (ProgSettings.otherinvrep == 1) {
+                row3 = DataLayer.GetRow(cc.cya(-1197295798) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
             }
             if ((row != null) && (row[cc.cya(-1197295996)] != DBNull.Value)) {
                 num = Convert.ToDouble(row[cc.cya(-1197295996)]);
@@ -185,8 +185,8 @@ namespace SelvaZa {
             if ((row3 != null) && (row3[cc.cya(-1197295996)] != DBNull.Value)) {
                 num += Convert.ToDouble(row3[cc.cya(-1197295996)]);
             }
-            DataRow row4 = l.ejj(cc.cya(-1197295975) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString() + cc.cya(-1197295917));
-            DataRow row5 = l.ejj(cc.cya(-1197296116) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197296009) + custid.ToString());
+            DataRow row4 = DataLayer.GetRow(cc.cya(-1197295975) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString() + cc.cya(-1197295917));
+            DataRow row5 = DataLayer.GetRow(cc.cya(-1197296116) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197296009) + custid.ToString());
             if ((row4 != null) && (row4[cc.cya(-1197296234)] != DBNull.Value)) {
                 num2 = Convert.ToDouble(row4[cc.cya(-1197296234)]);
             }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using FastReport;
-using Elegant.Ui;
 using System.Reflection;
 using System.Resources;
 
@@ -26,6 +25,21 @@ namespace SelvaZa
         private static String SqlText(String value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Loads the template file report (a relative name is taken from the program's folder),
+        /// converts its placeholders by the repFileType of its repfiles row, replaces its bracketed
+        /// labels from the resources, registers data under title and shows the report.
+        /// </summary>
+        public static void Show(DataTable data, String report, String title)
+        {
+            Report rep = new Report();
+            rep.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, report));
+            CheckReportFile(report, ref rep);
+            ChangeLocaleText(ref rep);
+            rep.RegisterData(data, title);
+            rep.Show();
         }
 
         /// <summary>
