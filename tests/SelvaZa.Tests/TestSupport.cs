@@ -33,6 +33,7 @@ namespace SelvaZa.Tests
         private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly Timer timer = new Timer();
         private readonly HashSet<Form> answered = new HashSet<Form>();
+        private Exception failure;
 
         public Dialogs()
         {
@@ -46,7 +47,16 @@ namespace SelvaZa.Tests
                     if (f.Visible && !answered.Contains(f) && answers.Peek().Key(f))
                     {
                         answered.Add(f);
-                        answers.Dequeue().Value(f);
+                        try
+                        {
+                            answers.Dequeue().Value(f);
+                        }
+                        catch (Exception e)
+                        {
+                            // A failed answer closes its dialog, so the test ends instead of hanging.
+                            failure = failure ?? e;
+                            f.Close();
+                        }
                         return;
                     }
                 }
@@ -77,15 +87,12 @@ namespace SelvaZa.Tests
             return this;
         }
 
-        public bool AllAnswered
-        {
-            get { return answers.Count == 0; }
-        }
-
         public void Dispose()
         {
             timer.Stop();
             timer.Dispose();
+            if (failure != null)
+                throw new Exception("A dialog's answer failed", failure);
         }
 
         public static T Find<T>(Form f, string name) where T : Control
