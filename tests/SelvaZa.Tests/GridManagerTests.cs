@@ -158,6 +158,24 @@ namespace SelvaZa.Tests
         }
 
         [Fact]
+        public void LoadReadsOneRecordByItsKeyAsPaymentsDoes()
+        {
+            DataLayer.Execute("TRUNCATE invheader RESTART IDENTITY");
+            InvHeader first = new InvHeader { netamount = 250.5 };
+            InvHeader second = new InvHeader { netamount = 99 };
+            Assert.Equal(1, first.Insert());
+            Assert.Equal(2, second.Insert());
+
+            InvHeader loaded = new InvHeader();
+            loaded.Load(2);
+            Assert.Equal(99.0, loaded.netamount);
+            loaded.Load(1);
+            Assert.Equal(250.5, loaded.netamount);
+            loaded.Load(7);
+            Assert.Equal(250.5, loaded.netamount);
+        }
+
+        [Fact]
         public void InitLaysOutTheColumnsAndStopsWithAWarningWhenCountsDiffer()
         {
             Grid grid = new Grid();
