@@ -27,6 +27,20 @@ namespace SelvaZa.Tests
             return gm;
         }
 
+        /// <summary>
+        /// An item grid of three columns, laid out by Init, with no table behind it.
+        /// </summary>
+        private static GridManager Items(Grid grid, string titles = "Code,Price,Qty")
+        {
+            grid.Cols = 4;
+            grid.Rows = 1;
+            GridManager gm = new GridManager(grid);
+            gm.Titles = titles;
+            gm.Columns = "itemcode,price,quantity";
+            gm.Widths = "80,60,50";
+            return gm;
+        }
+
         private static void Row(Grid grid, int row, params string[] cells)
         {
             if (grid.Rows <= row)
@@ -179,12 +193,7 @@ namespace SelvaZa.Tests
         public void InitLaysOutTheColumnsAndStopsWithAWarningWhenCountsDiffer()
         {
             Grid grid = new Grid();
-            grid.Cols = 4;
-            grid.Rows = 1;
-            GridManager gm = new GridManager(grid);
-            gm.Titles = "Code,Price,Qty";
-            gm.Columns = "itemcode,price,quantity";
-            gm.Widths = "80,60,50";
+            GridManager gm = Items(grid);
             gm.MaxLengths = "10,8,6";
             gm.Init();
             Assert.Equal("Price", grid.Cell(0, 2).Text);
@@ -201,12 +210,7 @@ namespace SelvaZa.Tests
             Assert.True(grid.Column(3).Locked);
 
             Grid bad = new Grid();
-            bad.Cols = 4;
-            bad.Rows = 1;
-            GridManager gmBad = new GridManager(bad);
-            gmBad.Titles = "Code,Price";
-            gmBad.Columns = "itemcode,price,quantity";
-            gmBad.Widths = "80,60,50";
+            GridManager gmBad = Items(bad, "Code,Price");
             using (Dialogs d = new Dialogs().AnswerMessage())
             {
                 gmBad.Init();
@@ -219,12 +223,7 @@ namespace SelvaZa.Tests
         public void ValidataRefusesNoRowsAndEmptyMandatoryCellsNamingTheColumn()
         {
             Grid grid = new Grid();
-            grid.Cols = 4;
-            grid.Rows = 1;
-            GridManager gm = new GridManager(grid);
-            gm.Titles = "Code,Price,Qty";
-            gm.Columns = "itemcode,price,quantity";
-            gm.Widths = "80,60,50";
+            GridManager gm = Items(grid);
             gm.Init();
             gm.SetType(2, MaskEnum.Double, 0, string.Empty);
             gm.SetMandatory(new int[] { 1, 2 });
@@ -260,12 +259,7 @@ namespace SelvaZa.Tests
 
             // Without mandatory[0], Validata checks the first row's column 2; NoCheck does not.
             Grid grid2 = new Grid();
-            grid2.Cols = 4;
-            grid2.Rows = 1;
-            GridManager gm2 = new GridManager(grid2);
-            gm2.Titles = "Code,Price,Qty";
-            gm2.Columns = "itemcode,price,quantity";
-            gm2.Widths = "80,60,50";
+            GridManager gm2 = Items(grid2);
             gm2.Init();
             gm2.New();
             Row(grid2, 1, "A01", "", "1");
