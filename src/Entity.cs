@@ -42,19 +42,25 @@ namespace BraviTia
             return GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
         }
 
+        private List<PropertyInfo> columns;
+
         /// <summary>
-        /// The properties that are columns of tableName; the others are not stored.
+        /// The properties that are columns of tableName; the others are not stored. The table is
+        /// read once, so a grid's rows do not each ask for it again.
         /// </summary>
         private List<PropertyInfo> Columns()
         {
-            DataColumnCollection columns = DataLayer.GetTable("SELECT * FROM " + tableName + " WHERE false").Columns;
-            List<PropertyInfo> list = new List<PropertyInfo>();
-            foreach (PropertyInfo p in Properties())
+            if (columns == null)
             {
-                if (columns.Contains(p.Name))
-                    list.Add(p);
+                DataColumnCollection tableColumns = DataLayer.GetTable("SELECT * FROM " + tableName + " WHERE false").Columns;
+                columns = new List<PropertyInfo>();
+                foreach (PropertyInfo p in Properties())
+                {
+                    if (tableColumns.Contains(p.Name))
+                        columns.Add(p);
+                }
             }
-            return list;
+            return columns;
         }
 
         public int Insert()
@@ -78,8 +84,8 @@ namespace BraviTia
         }
 
         /// <summary>
-        /// Writes every column property to the rows matched by the where clause, or, when none is set, to
-        /// the row whose key is _wherePrimaryKeyUseValue.
+        /// Writes every column property to the rows matched by the where clause, or, when none is
+        /// set, to the row whose key is _wherePrimaryKeyUseValue.
         /// </summary>
         public void Update()
         {
