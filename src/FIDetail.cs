@@ -63,7 +63,10 @@ namespace SelvaZa
 
             System.Data.DataRow[] dr = dt.Select("pending > 0");
             if (dr.Length == 0)
+            {
+                frm.Close();
                 return mRow;
+            }
 
             if (dr != null)
             {

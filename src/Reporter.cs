@@ -1913,8 +1913,8 @@ namespace SelvaZa
                                     res = repfileTR["rtfilename"].ToString();
                             }
 
-                            // Close runs whether or not OK was pressed.
-                            rptypes.Close();
+                            // The list is disposed whether or not OK was pressed.
+                            rptypes.Dispose();
                         }
                         else if (repfiles.Rows.Count == 1)
                         {
@@ -1973,7 +1973,7 @@ namespace SelvaZa
                                 if (repfileTR != null)
                                     res = repfileTR["rtfilename"].ToString();
                             }
-                            rptypes.Close();
+                            rptypes.Dispose();
                         }
                         else if (repfilesd.Rows.Count == 1)
                         {
@@ -2032,7 +2032,7 @@ namespace SelvaZa
                                 if (repfileTR != null)
                                     res = repfileTR["rtfilename"].ToString();
                             }
-                            rptypes.Close();
+                            rptypes.Dispose();
                         }
                         else if (repfilesz.Rows.Count == 1)
                         {
