@@ -23,20 +23,20 @@ namespace SelvaZa
                 DataTable grpProds = null;
 
                 // When ulti is 0, products are filtered by group only. Otherwise they must also
-                // match the chosen category.
+                // match the chosen category; an empty category (all types) adds no filter.
                 if (ProgSettings.ulti == 0)
                 {
-                    // Single quotes in the group name are doubled so the name stays inside the SQL
-                    // string literal.
+                    // An empty group name (all groups) adds no group filter. Single quotes in the
+                    // group name are doubled so the name stays inside the SQL string literal.
                     grpProds = MyTable.GetData("SELECT Prodid, Item, Bin, UPrice FROM Product WHERE CompId = "
-                        + ProgSettings.compid.ToString() + " AND Pgroup = '" + rpForm.groupname.Replace("'", "''")
-                        + "' ORDER BY Item");
+                        + ProgSettings.compid.ToString() + (rpForm.groupname == string.Empty ? "" : " AND Pgroup = '" + rpForm.groupname.Replace("'", "''") + "'")
+                        + " ORDER BY Item");
                 }
                 else
                 {
                     grpProds = MyTable.GetData("SELECT Prodid, Item, Bin, UPrice FROM Product WHERE CompId = "
-                        + ProgSettings.compid.ToString() + " AND Pgroup = '" + rpForm.groupname.Replace("'", "''")
-                        + "' AND Category = '" + rpForm.prodtype.Replace("'", "''") + "' ORDER BY Item");
+                        + ProgSettings.compid.ToString() + (rpForm.groupname == string.Empty ? "" : " AND Pgroup = '" + rpForm.groupname.Replace("'", "''") + "'")
+                        + (rpForm.prodtype == string.Empty ? "" : " AND Category = '" + rpForm.prodtype.Replace("'", "''") + "'") + " ORDER BY Item");
                 }
 
                 DataTable data = new DataTable();
@@ -102,20 +102,20 @@ namespace SelvaZa
                         // BETWEEN includes both end dates. Dates are written as #dd MMM yyyy#
                         // literals, so each query covers the whole chosen period from dfrom to
                         // dto.
-                        addFilt = "SELECT [Qty] FROM SRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM SRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString();
                     }
                     else
                     {
-                        addFilt = "SELECT [Qty] FROM SRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM SRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                             + " AND Store = '" + rpForm.storename.Replace("'", "''") + "'";
                     }
 
                     // Quantity In From SREC
                     IDataReader recs = MyTable.GetDataReader(addFilt);
-                    // If the query returns no row, this movement adds nothing and the totals stay
-                    // as they were.
+                    // SUM adds up every matching row. With none it returns null, which TryParse
+                    // reads as 0, so this movement adds nothing and the totals stay as they were.
                     if (recs.Read())
                     {
                         double qrec = 0d;
@@ -129,7 +129,7 @@ namespace SelvaZa
                     // all stores selected, no STrans movement enters the totals.
                     if (rpForm.storename != string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM STrans WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM STrans WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                             + " AND TStore = '" + rpForm.storename.Replace("'", "''") + "' AND CompId = " + ProgSettings.compid.ToString();
 
@@ -155,12 +155,12 @@ namespace SelvaZa
 
                     if (rpForm.storename == string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM Issue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM Issue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString() + addFilt2;
                     }
                     else
                     {
-                        addFilt = "SELECT [Qty] FROM Issue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM Issue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                             + " AND Store = '" + rpForm.storename.Replace("'", "''") + "'"+addFilt2;
                     }
@@ -178,12 +178,12 @@ namespace SelvaZa
 
                     if (rpForm.storename == string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM SRet WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM SRet WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString();
                     }
                     else
                     {
-                        addFilt = "SELECT [Qty] FROM SRet WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM SRet WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                             + " AND Store = '" + rpForm.storename.Replace("'", "''") + "'";
                     }
@@ -203,9 +203,9 @@ namespace SelvaZa
                     // all-stores totals contain no STrans movements.
                     if (rpForm.storename != string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM STrans WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM STrans WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
-                            + " AND TStore = '" + rpForm.storename.Replace("'", "''") + "' AND CompId = " + ProgSettings.compid.ToString();
+                            + " AND FStore = '" + rpForm.storename.Replace("'", "''") + "' AND CompId = " + ProgSettings.compid.ToString();
 
                         // Quantity Out From STrans
                         recs = MyTable.GetDataReader(addFilt);
@@ -225,13 +225,13 @@ namespace SelvaZa
                     {
                         if (rpForm.storename == string.Empty)
                         {
-                            addFilt = "SELECT [Qty] FROM INDIssue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                            addFilt = "SELECT SUM([Qty]) FROM INDIssue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                                 + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                                 + " AND CompId = " + ProgSettings.compid.ToString();
                         }
                         else
                         {
-                            addFilt = "SELECT [Qty] FROM INDIssue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                            addFilt = "SELECT SUM([Qty]) FROM INDIssue WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                                 + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                                 + " AND Store = '" + rpForm.storename.Replace("'", "''") + "' AND CompId = " + ProgSettings.compid.ToString();
                         }
@@ -250,16 +250,16 @@ namespace SelvaZa
 
                     if (rpForm.storename == string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
-                            + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString();
+                        addFilt = "SELECT SUM([Qty]) FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                            + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString() + " AND [Qty] > 0";
                     }
                     else
                     {
-                        addFilt = "SELECT [Qty] FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
-                            + " AND Store = '" + rpForm.storename.Replace("'", "''") + "'";
+                            + " AND Store = '" + rpForm.storename.Replace("'", "''") + "' AND [Qty] > 0";
                     }
-                    // Quantity In From StkAdj
+                    // Quantity In From StkAdj: the positive adjustments
                     recs = MyTable.GetDataReader(addFilt);
                     if (recs.Read())
                     {
@@ -272,16 +272,16 @@ namespace SelvaZa
 
                     if (rpForm.storename == string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
-                            + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString();
+                        addFilt = "SELECT -SUM([Qty]) FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                            + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString() + " AND [Qty] < 0";
                     }
                     else
                     {
-                        addFilt = "SELECT [Qty] FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT -SUM([Qty]) FROM StkAdj WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
-                            + " AND Store = '" + rpForm.storename.Replace("'", "''") + "'";
+                            + " AND Store = '" + rpForm.storename.Replace("'", "''") + "' AND [Qty] < 0";
                     }
-                    // Quantity Out From StkAdj
+                    // Quantity Out From StkAdj: the negative adjustments, as a positive quantity
                     recs = MyTable.GetDataReader(addFilt);
                     if (recs.Read())
                     {
@@ -294,12 +294,12 @@ namespace SelvaZa
 
                     if (rpForm.storename == string.Empty)
                     {
-                        addFilt = "SELECT [Qty] FROM GRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM GRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString();
                     }
                     else
                     {
-                        addFilt = "SELECT [Qty] FROM GRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
+                        addFilt = "SELECT SUM([Qty]) FROM GRec WHERE XDate BETWEEN #" + rpForm.dfrom.ToString("dd MMM yyyy") + "# AND #"
                             + rpForm.dto.ToString("dd MMM yyyy") + "# AND Prodid = " + dr["Prodid"].ToString()
                             + " AND Store = '" + rpForm.storename.Replace("'", "''") + "'";
                     }
@@ -462,10 +462,12 @@ namespace SelvaZa
                         + ProgSettings.compid.ToString() + " ORDER BY XDate");
                 }
 
-                // An empty result shows a warning and returns before the report opens.
+                // An empty result shows a warning, closes the form and returns before the report
+                // opens.
                 if (data.Rows.Count == 0)
                 {
                     Msg.Warning("No Records Found!");
+                    rpForm.Close();
                     return;
                 }
 
@@ -571,6 +573,7 @@ namespace SelvaZa
                     if (data.Rows.Count == 0)
                     {
                         Msg.Warning("No Records Found!");
+                        rpForm.Close();
                         return;
                     }
                     else
@@ -579,6 +582,7 @@ namespace SelvaZa
                     }
                 }
             }
+            rpForm.Close();
         }
 
         #endregion Pending PO List

@@ -335,7 +335,7 @@ namespace SelvaZa
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
-                            bal += (Double)dt.Rows[i]["qty"];
+                            bal -= (Double)dt.Rows[i]["qty"];
                             DataRow dr = dt_rep.NewRow();
                             DateTime dtx = (DateTime)dt.Rows[i]["tdate"];
 
@@ -368,7 +368,7 @@ namespace SelvaZa
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
-                            bal += (Double)dt.Rows[i]["qty"];
+                            bal -= (Double)dt.Rows[i]["qty"];
                             DataRow dr = dt_rep.NewRow();
                             DateTime dtx = (DateTime)dt.Rows[i]["tdate"];
 
@@ -379,8 +379,8 @@ namespace SelvaZa
                             dr[rp_generalstockmove.DOCNO] = dt.Rows[i]["docno"];
                             dr[rp_generalstockmove.DOCDATE] = dtx.ToString(ProgSettings.datefmt);
                             dr[rp_generalstockmove.DOCTYPE] = "TAKEAWAY";
-                            dr[rp_generalstockmove.TRANQTY] = dt.Rows[i]["qty"];
-                            dr[rp_generalstockmove.TRANUNITCOST] = 0;
+                            dr[rp_generalstockmove.TRANQTY] = 0;
+                            dr[rp_generalstockmove.TRANUNITCOST] = dt.Rows[i]["qty"];
                             dt_rep.Rows.Add(dr);
                         }
                     }

@@ -45,15 +45,15 @@ namespace SelvaZa
                                 // An empty store name ends the report before any data is read.
                                 // Every later test of _storename == string.Empty in this method
                                 // therefore runs with a non-empty name.
-                                if (_storename == string.Empty) { CraveLibrary.Msg.Warning("" + (char)((2376 - 1189) / 11) + (char)((7378 - 6156) / 13) + (char)((7053 - 5809) / 12) + (char)((5278 - 4048) / 11) + "" + (char)(11244 / 108) + "" + (char)((3829 - 2621) / 13) + (char)((7383 - 6239) / 12) + (char)((3797 - 2691) / 13) + (char)(2226 / 46) + (char)(5218 / 53) + (char)((3262 - 2235) / 13) + (char)((6735 - 5675) / 12) + "" + ((char)(6998 / 73)) + (char)((4298 - 3180) / 13) + (char)(10372 / 106) + (char)((8197 - 7035) / 13) + (char)(324 / 4) + (char)(4950 / 45) + "" + ((char)(6950 / 70)) + (char)((2645 - 1448) / 13) + (char)(5639 / 71)); return; }
+                                if (_storename == string.Empty) { CraveLibrary.Msg.Warning("" + (char)((2376 - 1189) / 11) + (char)((7378 - 6156) / 13) + (char)((7053 - 5809) / 12) + (char)((5278 - 4048) / 11) + "" + (char)(11244 / 108) + "" + (char)((3829 - 2621) / 13) + (char)((7383 - 6239) / 12) + (char)((3797 - 2691) / 13) + (char)(2226 / 46) + (char)(5218 / 53) + (char)((3262 - 2235) / 13) + (char)((6735 - 5675) / 12) + "" + ((char)(6998 / 73)) + (char)((4298 - 3180) / 13) + (char)(10372 / 106) + (char)((8197 - 7035) / 13) + (char)(324 / 4) + (char)(4950 / 45) + "" + ((char)(6950 / 70)) + (char)((2645 - 1448) / 13) + (char)(5639 / 71)); f2.Close(); return; }
                                 double stock = 0; double opstock = 0;
                                 Item item = new Item();
                                 item.Open(f2.itemid);
-                                _dfrom.AddDays(-1);
-                                // Opening stock is read for the item in the chosen store, using
-                                // the date held in _dfrom.
+                                _dfrom = _dfrom.AddDays(-1);
+                                // Opening stock is read for the item in the chosen store as at the
+                                // day before the period, so first-day movements are not counted twice.
                                 opstock = Invent.GetStock(f2.itemid, _storename, _dfrom);
-                                _dfrom.AddDays(1);
+                                _dfrom = _dfrom.AddDays(1);
 
 
                                 //FirstRow
@@ -108,12 +108,10 @@ namespace SelvaZa
                                                 dr1["itemcode"] = item.itemcode;
                                                 dr1["itemname"] = item.itemname;
                                                 dr1["refer"] = dt.Rows[x]["" + (char)(5798 / 27) + "" + ((char)(5619 / 69)) + (char)((5481 - 4316) / 11) + (char)((3233 / 29))];
-                                                // TxDate is a DateTime column, yet a formatted
-                                                // string is assigned to it. The string has to parse
-                                                // back into a date under the current culture, or the
-                                                // assignment throws. The opening and closing rows
-                                                // assign DateTime values directly.
-                                                dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                // TxDate is a DateTime column, so the date itself
+                                                // is assigned, as in the opening and closing rows;
+                                                // the report formats it.
+                                                dr1["TxDate"] = date;
                                                 dr1["desc"] = "" + (char)((1843 - 756) / 11) + "" + (char)((2622 - 1439) / 11) + "" + ((char)(5863 / 49)) + (char)((3536 / 59)) + (char)(2629 / 35) + "" + ((char)(9153 / 87)) + "" + (char)((8260 - 7139) / 11) + "" + (char)((2154 - 1078) / 11);
                                                 dr1["stockin"] = dt.Rows[x]["" + (char)(5909 / 71) + "" + (char)((11892 - 10778) / 13) + (char)((10455 - 9347) / 13) + "" + (char)((8712 - 7537) / 11) + (char)((11593 - 10429) / 13) + (char)(2995 / 47) + "" + ((char)(3878 / 39)) + "" + ((char)(3372 / 48)) + (char)(6699 / 57) + "" + ((char)(5739 / 55)) + "" + ((char)(10968 / 96)) + (char)((5540 - 4463) / 13) + (char)((5368 - 4243) / 13) + "" + (char)(2945 / 53)];
                                                 dr1["stockout"] = 0;
@@ -137,7 +135,7 @@ namespace SelvaZa
                                                         dr1["itemcode"] = item.itemcode;
                                                         dr1["itemname"] = item.itemname;
                                                         dr1["refer"] = dt.Rows[x]["refer"];
-                                                        dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                        dr1["TxDate"] = date;
                                                         dr1["desc"] = "";
                                                         dr1["stockin"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
                                                         dr1["stockout"] = 0;
@@ -169,7 +167,7 @@ namespace SelvaZa
                                                         dr1["itemcode"] = item.itemcode;
                                                         dr1["itemname"] = item.itemname;
                                                         dr1["refer"] = dt.Rows[x][""];
-                                                        dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                        dr1["TxDate"] = date;
                                                         dr1["desc"] = "";
                                                         dr1["stockin"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
                                                         dr1["stockout"] = 0;
@@ -194,7 +192,7 @@ namespace SelvaZa
                                                         dr1["itemcode"] = item.itemcode;
                                                         dr1["itemname"] = item.itemname;
                                                         dr1["refer"] = dt.Rows[x]["refer"];
-                                                        dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                        dr1["TxDate"] = date;
                                                         dr1["desc"] = "";
                                                         dr1["stockin"] = 0;
                                                         dr1["stockout"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
@@ -236,7 +234,7 @@ namespace SelvaZa
                                                 dr1["itemcode"] = item.itemcode;
                                                 dr1["itemname"] = item.itemname;
                                                 dr1["refer"] = dt.Rows[x][""];
-                                                dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                dr1["TxDate"] = date;
                                                 dr1["desc"] = "";
                                                 dr1["stockin"] = 0;
                                                 dr1["stockout"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
@@ -265,7 +263,7 @@ namespace SelvaZa
                                                 dr1["itemcode"] = item.itemcode;
                                                 dr1["itemname"] = item.itemname;
                                                 dr1["refer"] = dt.Rows[x][""];
-                                                dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                dr1["TxDate"] = date;
                                                 dr1["desc"] = "";
                                                 dr1["stockin"] = 0;
                                                 dr1["stockout"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
@@ -296,7 +294,7 @@ namespace SelvaZa
                                                         dr1["itemcode"] = item.itemcode;
                                                         dr1["itemname"] = item.itemname;
                                                         dr1["refer"] = dt.Rows[x][""];
-                                                        dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                        dr1["TxDate"] = date;
                                                         dr1["desc"] = "";
                                                         dr1["stockin"] = 0;
                                                         dr1["stockout"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
@@ -326,7 +324,7 @@ namespace SelvaZa
                                                 dr1["itemcode"] = item.itemcode;
                                                 dr1["itemname"] = item.itemname;
                                                 dr1["refer"] = dt.Rows[x]["" + (char)(5798 / 27) + "" + ((char)(5619 / 69)) + (char)((5481 - 4316) / 11) + (char)((3233 / 29))];
-                                                dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                dr1["TxDate"] = date;
                                                 dr1["desc"] = "";
                                                 dr1["stockin"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
                                                 dr1["stockout"] = 0;
@@ -356,7 +354,7 @@ namespace SelvaZa
                                                         dr1["itemcode"] = item.itemcode;
                                                         dr1["itemname"] = item.itemname;
                                                         dr1["refer"] = dt.Rows[x][""];
-                                                        dr1["TxDate"] = date.ToString(ProgSettings.datefmt);
+                                                        dr1["TxDate"] = date;
                                                         dr1["desc"] = "";
                                                         dr1["stockin"] = 0;
                                                         dr1["stockout"] = dt.Rows[x]["" + (char)(1814 / 58) + (char)((1758 - 691) / 11) + (char)((843 - 12) / 10) + (char)((8414 - 7258) / 11) + "" + (char)((8515 - 7404) / 11) + "" + ((char)(3371 / 43)) + (char)((6990 - 5910) / 14) + "" + (char)((5387 / 77)) + (char)((324 / 4)) + "" + (char)((1404 / 14)) + "" + (char)((11700 - 10665) / 13) + (char)((4883 / 29)) + (char)((4845 - 3737) / 11) + (char)((5316 / 54)) + (char)((9681 - 8540) / 11)];
@@ -401,11 +399,12 @@ namespace SelvaZa
                                 else
                                 {
                                         CraveLibrary.Msg.Warning((char)((8739 - 7629) / 12) + (char)(4298 / 34) + (char)(1010 / 50) + (char)((10916 - 9740) / 12) + (char)((9977 - 8839) / 11) + "" + ((char)(2682 / 46)) + "" + ((char)(5056 / 44)) + (char)((10006 - 8862) / 13) + (char)(3770 / 47) + (char)(2428 / 37) + (char)(2568 / 25) + "" + (char)(475 / 7) + (char)((4916 - 3850) / 11) + "" + (char)((8801 - 7603) / 12) + (char)(5172 / 69) + (char)((8448 - 7320) / 13) + (char)((4883 - 3777) / 11) + "" + ((char)(10560 / 97)) + (char)((5775 - 4627) / 12));
+                                        f2.Close();
                                         return;
                                 }
                         }
-                        // The dialog is closed only on paths that fall through. The early returns
-                        // for an empty store and for no movements leave it open.
+                        // The dialog is closed here on the paths that fall through, and before each
+                        // early return above.
                         f2.Close();
                 }
                 //Stock Ledger Report - End

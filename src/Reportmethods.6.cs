@@ -593,11 +593,11 @@ namespace SelvaZa
                             paid = Convert.ToDouble(da2[0]);
                         }
                         string mystat = string.Empty;
-                        // The doubles are compared for exact equality. Totals that differ by
-                        // rounding, such as 99.99999 against 100.0, get the second status. An
+                        // The totals count as equal when they differ by less than half a cent, so
+                        // rounding, such as 99.99999 against 100.0, still gets the first status. An
                         // order with no invoices and no payments gives 0.0 == 0.0 and gets the
                         // first status.
-                        if (invamt == paid)
+                        if (Math.Abs(invamt - paid) < 0.005)
                         {
                             mystat = ab.anc(-2057074000);
                         }

@@ -457,19 +457,18 @@ namespace SelvaZa
                 {
                     double qty = 0;
                     double invamt = 0;
-                    // This re-sums quantity and amount for the same item and unit Amount over the
-                    // chosen dates, leaving out voided lines. Its first column becomes the row's
-                    // quantity.
-                    DataRow dro = OleDb.MyTable.GetDataRow("SELECT SUM(Qty) as Qty,SUM(amount) as amount FROM SALEORDITEMS WHERE ItemId = " + dr["ItemId"].ToString() + " AND Date BETWEEN '" + p.dfrom.ToString("yyyy-MM-dd") + "' AND '" + p.dto.ToString("yyyy-MM-dd") + "' and  Voided = 0 AND Amount = " + dr["Amount"].ToString() + " GROUP BY ItemId");
-                    qty = Convert.ToDouble(dro[0]);
+                    // The row's quantity is its own grouped TotalQty, so an item that comes back
+                    // in several rows, one per sale type, free quantity or currency, counts each
+                    // line once.
+                    qty = Convert.ToDouble(dr["TotalQty"]);
                     if (ProgSettings.otherinvrep == 1)
                     {
                         // When enabled, zero-priced lines of the same item are looked up
-                        // separately, and their quantity is added on top of the priced quantity.
+                        // separately, and their quantity is added on top of the priced quantity;
                         DataRow drq = OleDb.MyTable.GetDataRow("SELECT SUM(Qty) as Qty,SUM(amount) as amount FROM SALEORDITEMS WHERE ItemId = " + dr["ItemId"].ToString() + " AND Date BETWEEN '" + p.dfrom.ToString("yyyy-MM-dd") + "' AND '" + p.dto.ToString("yyyy-MM-dd") + "' and  Voided = 0 AND Amount = 0 GROUP BY ItemId");
-                        // If the item has no zero-priced lines, no row comes back, the quantity
-                        // stays as it is, and invamt stays 0.
-                        if (drq != null)
+                        // a zero-priced row already holds them. If the item has no zero-priced
+                        // lines, no row comes back, the quantity stays as it is, and invamt stays 0.
+                        if (drq != null && Convert.ToDouble(dr["Amount"]) != 0)
                         {
                             qty += Convert.ToDouble(drq["Qty"]);
                             invamt = Convert.ToDouble(drq["amount"]);
@@ -483,6 +482,7 @@ namespace SelvaZa
                 if (dt.Rows.Count == 0)
                 {
                     Msg.Warning("No Record Found.");
+                    p.Close();
                     return;
                 }
                 string rscurcode = string.Empty;
@@ -492,6 +492,7 @@ namespace SelvaZa
                 }
                 Reporter.Show(dt, "SALESSUMMARY", "PRODSALES", new string[] { "COMPANYFLM" }, new string[] { p.periodtext }, rscurcode);
             }
+            p.Close();
         }
         #endregion
     }

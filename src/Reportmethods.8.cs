@@ -56,6 +56,7 @@ namespace SelvaZa
                 if (rpttable.Rows.Count == 0)
                 {
                     Msg.Warning(ab.anc(-2057050600));
+                    p.Close();
                     return;
                 }
 
@@ -68,6 +69,7 @@ namespace SelvaZa
                 // from the dialog.
                 SelvaZa.Reporter.Show(rpttable, ab.anc(-2057050575), ab.anc(-2057062782), new string[] { ab.anc(-2057050541), ab.anc(-2057062737) }, new string[] { p.cbPeriod3.Text, p.cbsalesper.Text }, cur);
             }
+            p.Close();
         }
 
         /// <summary>

@@ -36,6 +36,7 @@ namespace SelvaZa
                     if (dt1.Rows.Count > 0)
                     {
                         DataRow dr;
+                        dtx.Columns.Add("class", System.Type.GetType("System.String"));
                         // Each miscellaneous invoice is copied field by field into the VAT table,
                         // so both sources print as one list.
                         foreach (DataRow dr1 in dt1.Rows)
@@ -314,10 +315,9 @@ namespace SelvaZa
             f.ShowDlg("TAX REPORT (VAT)");
             if (f.DialogResult == DialogResult.OK)
             {
-                // Items are taken with distinct across item, name, code, unit cost and category.
-                // An item whose unit cost differs between ledger rows therefore comes back once
-                // per cost, and each of those rows is processed separately.
-                DataTable dt0 = OleDb.MyTable.GetData("select distinct itemid, itemname, itemcode, unitcost, catname from stockledger where compid = " + ProgSettings.compid + " order by itemname");
+                // One row per item, so each item's totals are summed once. An item whose unit
+                // cost differs between ledger rows is costed at the average of those costs.
+                DataTable dt0 = OleDb.MyTable.GetData("select itemid, itemname, itemcode, avg(unitcost) as unitcost, max(catname) as catname from stockledger where compid = " + ProgSettings.compid + " group by itemid, itemname, itemcode order by itemname");
                 if (dt0.Rows.Count > 0)
                 {
                     double totsales = 0;
@@ -334,9 +334,9 @@ namespace SelvaZa
                         cost = 0;
                         // SQL SUM over no matching rows returns NULL rather than zero, which is
                         // why each column is checked against DBNull before it is converted. qtyout
-                        // sums only the negative balance-forward quantities. Rows where salesout
-                        // is NULL count as 0.
-                        DataRow dr = OleDb.MyTable.GetDataRow("select sum(case when storebalfwdqty > 0 then storebalfwdqty end) as storebalfwdqty, sum(case when storebalfwdqty < 0 then storebalfwdqty end) as qtyout, sum(case when salesout is null then 0 else salesout end) as salesout from stockledger where trandate >= " + Stmts.DateStr(f.dfrom) + " and trandate <= " + Stmts.DateStr(f.dto) + " and compid = " + ProgSettings.compid + " and currcode = " + ProgSettings.curcode + " and itemid = " + dr0["itemid"]);
+                        // sums the negative balance-forward quantities as a positive quantity out.
+                        // Rows where salesout is NULL count as 0.
+                        DataRow dr = OleDb.MyTable.GetDataRow("select sum(case when storebalfwdqty > 0 then storebalfwdqty end) as storebalfwdqty, sum(case when storebalfwdqty < 0 then -storebalfwdqty end) as qtyout, sum(case when salesout is null then 0 else salesout end) as salesout from stockledger where trandate >= " + Stmts.DateStr(f.dfrom) + " and trandate <= " + Stmts.DateStr(f.dto) + " and compid = " + ProgSettings.compid + " and currcode = " + ProgSettings.curcode + " and itemid = " + dr0["itemid"]);
                         // totcost holds a quantity, not money. It becomes a cost only when it is
                         // multiplied by the unit cost further down.
                         if (dr["qtyout"] != System.DBNull.Value) { totcost = Convert.ToDouble(dr["qtyout"]); }
@@ -345,7 +345,7 @@ namespace SelvaZa
                         // added to the same item's totals.
                         if (ProgSettings.otherinvrep == 1)
                         {
-                            DataRow dr1 = OleDb.MyTable.GetDataRow("select sum(case when storebalfwdqty > 0 then storebalfwdqty end) as storebalfwdqty, sum(case when storebalfwdqty < 0 then storebalfwdqty end) as qtyout, sum(case when salesout is null then 0 else salesout end) as salesout from otherstockledger where trandate >= " + Stmts.DateStr(f.dfrom) + " and trandate <= " + Stmts.DateStr(f.dto) + " and compid = " + ProgSettings.compid + " and itemid = " + dr0["itemid"]);
+                            DataRow dr1 = OleDb.MyTable.GetDataRow("select sum(case when storebalfwdqty > 0 then storebalfwdqty end) as storebalfwdqty, sum(case when storebalfwdqty < 0 then -storebalfwdqty end) as qtyout, sum(case when salesout is null then 0 else salesout end) as salesout from otherstockledger where trandate >= " + Stmts.DateStr(f.dfrom) + " and trandate <= " + Stmts.DateStr(f.dto) + " and compid = " + ProgSettings.compid + " and itemid = " + dr0["itemid"]);
                             if (dr1["qtyout"] != System.DBNull.Value) { totcost += Convert.ToDouble(dr1["qtyout"]); }
                             if (dr1["salesout"] != System.DBNull.Value) { totsales += Convert.ToDouble(dr1["salesout"]); }
                         }
