@@ -35,7 +35,6 @@ namespace SelvaZa
                     // Seeds the ledger with the credit rows and their column set, so the debit and
                     // stock-move tables merge into one schema with columns added as needed.
                     crled = MyTable.ToDataTable(cinfo, ccol, "ReportData");
-                    crled.Merge(creds);
                     crled.Merge(debs);
                     crled.Merge(surops);
                     double bf1 = 0;
@@ -52,9 +51,8 @@ namespace SelvaZa
                     opening["debitac"] = 0;
                     opening["ccost"] = bf1;
                     opening["creditorac"] = "";
-                    // Setting a column that no merged table supplies throws; the catch below shows
-                    // the message and no report opens.
-                    opening["debitorac"] = "";
+                    // Like its creditor account, the opening row's debit account is left empty.
+                    opening["debitac"] = "";
                     crled.Rows.Add(opening);
                     // Always false, since the opening row was just added, so an empty period still
                     // shows a report holding only the opening balance.
@@ -86,9 +84,8 @@ namespace SelvaZa
                 if (frm.DialogResult == DialogResult.OK)
                 {
                     DataTable debts = new DataTable("ReportData");
-                    // Only the first 10 customers of the current company are listed, with no
-                    // ordering given.
-                    debts = MyTable.GetData("select top 10 CustomerID,Name,Physical_Address as Address,Telephone,FaxNum as Fax,Balance from Customer where CompanyID=" + ProgSettings.compid.ToString());
+                    // Every customer of the current company is listed.
+                    debts = MyTable.GetData("select CustomerID,Name,Physical_Address as Address,Telephone,FaxNum as Fax,Balance from Customer where CompanyID=" + ProgSettings.compid.ToString());
                     debts.Columns.Add("debit", System.Type.GetType("System.Double"));
                     debts.Columns.Add("credit", System.Type.GetType("System.Double"));
                     if (debts.Rows.Count > 0)
@@ -143,19 +140,20 @@ namespace SelvaZa
                 if (frm.DialogResult == DialogResult.OK)
                 {
                     DataTable debts;
-                    // deb is set once, outside the loop, so each supplier's GetBalance call starts
-                    // from the previous supplier's result.
+                    // deb is reset for each supplier, as in the debtor list, so no GetBalance call
+                    // starts from the previous supplier's result.
                     double deb = 0;
                     debts = new DataTable("ReportData");
-                    // Only the first 10 suppliers of the current company are listed; SupplierID is
-                    // renamed CreditorID, which the loop reads.
-                    debts = MyTable.GetData("select top 10 SupplierID as CreditorID,Name,Physical_Address as Address,Telephone,FaxNum as Fax,balance from Supplier where CompanyID=" + ProgSettings.compid.ToString());
+                    // Every supplier of the current company is listed; SupplierID is renamed
+                    // CreditorID, which the loop reads.
+                    debts = MyTable.GetData("select SupplierID as CreditorID,Name,Physical_Address as Address,Telephone,FaxNum as Fax,balance from Supplier where CompanyID=" + ProgSettings.compid.ToString());
                     debts.Columns.Add("debit", System.Type.GetType("System.Double"));
                     debts.Columns.Add("credit", System.Type.GetType("System.Double"));
                     if (debts.Rows.Count > 0)
                     {
                         foreach (DataRow dr in debts.Rows)
                         {
+                            deb = 0;
                             // Balance as at the period start date, not the end date used for the
                             // debtor list.
                             Supplier.GetBalance(Convert.ToInt32(dr["creditorid"]), frm.dfrom, ref deb);
@@ -204,9 +202,8 @@ namespace SelvaZa
             if (frm.DialogResult == DialogResult.OK)
             {
                 AccountSettings accs = new AccountSettings();
-                DataTable outstan = MyTable.GetData("select ref,PostDate,Particulars,Debitac, Amount from PurchJournal where Creditorac = " + frm.suppid.ToString() + " and PostDate>= '" + frm.dfrom.ToString("yyyy-MM-dd") + "' and PostDate<= '" + frm.dto.ToString("yyyy-MM-dd") + "' and CompanyID=" + ProgSettings.compid.ToString());
-                // The query already returns an Amount column, so adding another named Amount
-                // throws a DuplicateNameException.
+                DataTable outstan = MyTable.GetData("select PurchaseID,ref,PostDate,Particulars,Debitac from PurchJournal where Creditorac = " + frm.suppid.ToString() + " and PostDate>= '" + frm.dfrom.ToString("yyyy-MM-dd") + "' and PostDate<= '" + frm.dto.ToString("yyyy-MM-dd") + "' and CompanyID=" + ProgSettings.compid.ToString());
+                // Amount is added here and filled below with each purchase's due amount.
                 outstan.Columns.Add("Amount", System.Type.GetType("System.Double"));
                 outstan.Columns.Add("b0", System.Type.GetType("System.Double"));
                 outstan.Columns.Add("b1", System.Type.GetType("System.Double"));
@@ -217,8 +214,8 @@ namespace SelvaZa
                 foreach (DataRow dr in outstan.Rows)
                 {
                     double amount = 0;
-                    // Reads a PurchaseID column the query does not select; the due amount is
-                    // worked out against the company's creditor account from AccountSettings.
+                    // The due amount is worked out from the PurchaseID the query selects,
+                    // against the company's creditor account from AccountSettings.
                     amount = PurchJournal.GetDue(Convert.ToInt32(dr["PurchaseID"]), accs.creditorac);
                     dr["Amount"] = amount;
                     dr["b0"] = 0;

@@ -48,14 +48,14 @@ namespace SelvaZa
 				// entries out of the opening figure, because the loop below adds them itself.
 				double balance = Account.GetBalance(frmRepParam.accid, frmRepParam.dfrom.AddDays(-1.0));
 				// A positive balance goes into the first amount. A zero or negative balance goes
-				// into the second.
+				// into the second as a positive amount, so the running balance keeps its sign.
 				if (balance > 0.0)
 				{
 					num = balance;
 				}
 				else
 				{
-					num2 = balance;
+					num2 = -balance;
 				}
 				// The running balance starts at first amount minus second amount. For example, an
 				// opening balance of 200 gives 200, 0, and then 200.
@@ -99,8 +99,9 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057061306)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057061294)];
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
-						// A DBNull amount is not converted. The assignment is skipped and the
-						// variable is left as it was.
+						// A DBNull amount is not converted and counts as 0, so no row reuses the
+						// amount of the row before it.
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -135,6 +136,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057061306)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057061294)];
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -163,6 +165,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057061306)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057061294)];
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -194,6 +197,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -222,6 +226,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -253,6 +258,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = string.Empty;
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -281,6 +287,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = string.Empty;
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -309,6 +316,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = string.Empty;
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -339,6 +347,7 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057154108)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057064889)];
 						dataRow[ab.anc(-2057061302)] = string.Empty;
+						num = num2 = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
 							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
@@ -411,6 +420,10 @@ namespace SelvaZa
 					}
 				}
 			}
+			else
+			{
+				return;
+			}
 			// The filtered rows are copied with every column into a separate table for the report.
 			// The full table is passed alongside it as a second data source.
 			System.Data.DataRow[] rows = dataTable2.Select(ab.anc(-2057152818), string.Empty);
@@ -471,6 +484,10 @@ namespace SelvaZa
 						}
 					}
 				}
+			}
+			else
+			{
+				return;
 			}
 			// The filtered rows are copied into a separate table for the report. The full table is
 			// also passed to the report.

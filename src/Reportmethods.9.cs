@@ -13,8 +13,8 @@ namespace SelvaZa {
 
             if (criteriaForm.DialogResult == DialogResult.OK) {
                 DataTable table;
-                if (ProgSettings.multicur == 1) table = MyTable.GetData("SELECT entryid,entrydate,doctype,docnumber,curid,rate,custid,totalamt FROM entries WHERE doctype IN(''inv'',''dbn'') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid + "ORDER BY entrydate, entryid");
-                else table = MyTable.GetData("SELECT entryid,entrydate,doctype,docnumber,custid,totalamt FROM entries WHERE doctype IN(''inv'',''dbn'') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid + "ORDER BY entrydate, entryid");
+                if (ProgSettings.multicur == 1) table = MyTable.GetData("SELECT entryid,entrydate,doctype,docnumber,curid,rate,custid,totalamt FROM entries WHERE doctype IN('inv','dbn') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid + " ORDER BY entrydate, entryid");
+                else table = MyTable.GetData("SELECT entryid,entrydate,doctype,docnumber,custid,totalamt FROM entries WHERE doctype IN('inv','dbn') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid + " ORDER BY entrydate, entryid");
                 table.Columns.Add("accname", Type.GetType("System.String"));
                 table.Columns.Add("totalsales", Type.GetType("System.Double"));
                 table.Columns.Add("totalreceipts", Type.GetType("System.Double"));
@@ -22,9 +22,11 @@ namespace SelvaZa {
                 double totSales = 0;
                 double totRec = 0;
                 DataRow row = null;
-                if (ProgSettings.multicur == 1) row = MyTable.GetDataRow("select sum(totalamt) as receipts from entries WHERE doctype=''rcpt'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
-                else row = MyTable.GetDataRow("select sum(totalamt) as Receipts from entries WHERE doctype=''rcpt'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
+                if (ProgSettings.multicur == 1) row = MyTable.GetDataRow("select sum(totalamt) as receipts from entries WHERE doctype='rcpt' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
+                else row = MyTable.GetDataRow("select sum(totalamt) as Receipts from entries WHERE doctype='rcpt' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
                 if (row != null && row[0] != DBNull.Value) totRec = Convert.ToDouble(row[0]);
+                row = MyTable.GetDataRow("select sum(totalamt) from entries WHERE doctype='inv' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
+                if (row != null && row[0] != DBNull.Value) totSales = Convert.ToDouble(row[0]);
 
                 if (table.Rows.Count > 0) {
                     foreach (DataRow currRow in table.Rows) {
@@ -34,18 +36,18 @@ namespace SelvaZa {
                     }
                 }
                 if (ProgSettings.otherinvrep == 1) {
-                    DataTable otherTable = MyTable.GetData("SELECT entryid,entrydate,doctype,docnumber,curid,rate,custid,totalamt FROM entries WHERE doctype IN(''oinv'',''odbn'') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid + "ORDER BY entrydate, entryid");
+                    DataTable otherTable = MyTable.GetData("SELECT entryid,entrydate,doctype,docnumber,curid,rate,custid,totalamt FROM entries WHERE doctype IN('oinv','odbn') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid + " ORDER BY entrydate, entryid");
 
                     otherTable.Columns.Add("accname", Type.GetType("System.String"));
                     otherTable.Columns.Add("totalsales", Type.GetType("System.Double"));
                     otherTable.Columns.Add("totalreceipts", Type.GetType("System.Double"));
 
                     totSales = 0;
-                    row = MyTable.GetDataRow("select sum(totalamt) from entries WHERE doctype=''oinv'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
+                    row = MyTable.GetDataRow("select sum(totalamt) from entries WHERE doctype='oinv' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
                     if (row != null && row[0] != DBNull.Value) totSales = Convert.ToDouble(row[0]);
 
                     totRec = 0;
-                    row = MyTable.GetDataRow("select sum(totalamt) from entries WHERE doctype=''orcpt'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
+                    row = MyTable.GetDataRow("select sum(totalamt) from entries WHERE doctype='orcpt' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + " AND custid=" + criteriaForm.custid);
                     if (row != null && row[0] != DBNull.Value) totRec = Convert.ToDouble(row[0]);
 
                     if (otherTable.Rows.Count > 0) {
@@ -76,7 +78,7 @@ namespace SelvaZa {
             criteriaForm.ShowDlg("Stock");
 
             if (criteriaForm.DialogResult == DialogResult.OK) {
-                DataTable table = MyTable.GetData("SELECT entryid,entrydate,docnumber,totalamt,stockid,itemname,stockqty,unit,price,amount FROM stockview WHERE doctype =''siss'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + "ORDER BY doctype,entrydate, entryid");
+                DataTable table = MyTable.GetData("SELECT entryid,entrydate,docnumber,totalamt,stockid,itemname,stockqty,unit,price,amount FROM stockview WHERE doctype ='siss' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString() + "ORDER BY doctype,entrydate, entryid");
 
                 if (table.Rows.Count == 0) { Msg.Warning("No Records"); return; }
 
@@ -110,7 +112,7 @@ namespace SelvaZa {
                 account.Open("SELECT cashac FROM accountsettings WHERE compid=" + ProgSettings.compid.ToString());
 
                 double open = Account.GetBalance(account.cashac, criteriaForm.dfrom.AddDays(-1));
-                if (open > 0) dramt = open; else cramt = open;
+                if (open > 0) dramt = open; else cramt = -open;
 
                 balance += dramt;
                 balance -= cramt;
@@ -131,27 +133,27 @@ namespace SelvaZa {
                 string query;
                 OleDbDataReader rd;
                 for (DateTime currDTime = criteriaForm.dfrom; currDTime <= criteriaForm.dto; currDTime = currDTime.AddDays(1)) {
-                    query = "SELECT entryid, docnumber, accname, accountid, description, SUM(dramt) AS dramt, SUM(cramt) AS cramt FROM cashview WHERE doctype NOT IN(''cfr'',''cto'') AND compid = " + ProgSettings.compid.ToString() + " AND extra1=''False'' AND entrydate >= " + Code.SpecialDates(currDTime) + " AND entrydate <= " + Code.SpecialDates(currDTime) + " AND accountid = " + account.cashac.ToString() + " GROUP BY entryid, entrydate, docnumber, accname, accountid, description ORDER BY entrydate DESC";
-                    rd = MyTable.GetDataReader(query);
-                    while (rd.Read()) {
-                        r = x.NewRow();
-                        r["entryid"] = rd["entryid"];
-                        r["docnumber"] = rd["docnumber"];
-                        r["entrydate"] = currDTime;
-                        r["accname"] = rd["accname"];
-                        r["accountid"] = rd["accountid"];
-                        r["description"] = rd["description"];
-                        r["extra1"] = rd["extra1"];
-                        if (rd["dramt"] != DBNull.Value) dramt = Convert.ToDouble(rd["dramt"]);
-                        if (rd["cramt"] != DBNull.Value) cramt = Convert.ToDouble(rd["cramt"]);
-                        balance += cramt;
-                        balance -= dramt;
-                        r["dramt"] = cramt;
-                        r["cramt"] = dramt;
-                        r["balance"] = balance;
-                        x.Rows.Add(r);
+                    query = "SELECT entryid, docnumber, accname, accountid, description, SUM(dramt) AS dramt, SUM(cramt) AS cramt FROM cashview WHERE doctype NOT IN('cfr','cto') AND compid = " + ProgSettings.compid.ToString() + " AND extra1='False' AND entrydate >= " + Code.SpecialDates(currDTime) + " AND entrydate <= " + Code.SpecialDates(currDTime) + " AND accountid = " + account.cashac.ToString() + " GROUP BY entryid, entrydate, docnumber, accname, accountid, description ORDER BY entrydate DESC";
+                    using (rd = MyTable.GetDataReader(query)) {
+                        while (rd.Read()) {
+                            r = x.NewRow();
+                            r["entryid"] = rd["entryid"];
+                            r["docnumber"] = rd["docnumber"];
+                            r["entrydate"] = currDTime;
+                            r["accname"] = rd["accname"];
+                            r["accountid"] = rd["accountid"];
+                            r["description"] = rd["description"];
+                            r["extra1"] = DBNull.Value;
+                            dramt = rd["dramt"] != DBNull.Value ? Convert.ToDouble(rd["dramt"]) : 0;
+                            cramt = rd["cramt"] != DBNull.Value ? Convert.ToDouble(rd["cramt"]) : 0;
+                            balance += cramt;
+                            balance -= dramt;
+                            r["dramt"] = cramt;
+                            r["cramt"] = dramt;
+                            r["balance"] = balance;
+                            x.Rows.Add(r);
+                        }
                     }
-                    rd.Close();
                 }
 
                 if (x.Rows.Count == 0) { Msg.Warning("No Records"); return; }
@@ -189,7 +191,7 @@ namespace SelvaZa {
                 string acname = account.accname;
 
                 double open = Account.GetBalance(criteriaForm.accid, criteriaForm.dfrom.AddDays(-1));
-                if (open > 0) dramt = open; else cramt = open;
+                if (open > 0) dramt = open; else cramt = -open;
 
                 balance += dramt;
                 balance -= cramt;
@@ -210,31 +212,31 @@ namespace SelvaZa {
                 string query;
                 OleDbDataReader rd;
                 for (DateTime currDTime = criteriaForm.dfrom; currDTime <= criteriaForm.dto; currDTime = currDTime.AddDays(1)) {
-                    query = "SELECT entryid, docnumber, accname, accountid, description, SUM(dramt) AS dramt, SUM(cramt) AS cramt FROM cashview WHERE doctype NOT IN(''cfr'',''cto'') AND compid = " + ProgSettings.compid.ToString() + " AND extra1=''False'' AND entrydate >= " + Code.SpecialDates(currDTime) + " AND entrydate <= " + Code.SpecialDates(currDTime) + " AND accountid = " + criteriaForm.accid.ToString() + " GROUP BY entryid, entrydate, docnumber, accname, accountid, description ORDER BY entrydate DESC";
-                    rd = MyTable.GetDataReader(query);
-                    while (rd.Read()) {
-                        r = x.NewRow();
-                        r["entryid"] = rd["entryid"];
-                        r["docnumber"] = rd["docnumber"];
-                        r["entrydate"] = currDTime;
-                        r["accname"] = rd["accname"];
-                        r["accountid"] = rd["accountid"];
-                        r["description"] = rd["description"];
-                        r["extra1"] = rd["extra1"];
+                    query = "SELECT entryid, docnumber, accname, accountid, description, SUM(dramt) AS dramt, SUM(cramt) AS cramt FROM cashview WHERE doctype NOT IN('cfr','cto') AND compid = " + ProgSettings.compid.ToString() + " AND extra1='False' AND entrydate >= " + Code.SpecialDates(currDTime) + " AND entrydate <= " + Code.SpecialDates(currDTime) + " AND accountid = " + criteriaForm.accid.ToString() + " GROUP BY entryid, entrydate, docnumber, accname, accountid, description ORDER BY entrydate DESC";
+                    using (rd = MyTable.GetDataReader(query)) {
+                        while (rd.Read()) {
+                            r = x.NewRow();
+                            r["entryid"] = rd["entryid"];
+                            r["docnumber"] = rd["docnumber"];
+                            r["entrydate"] = currDTime;
+                            r["accname"] = rd["accname"];
+                            r["accountid"] = rd["accountid"];
+                            r["description"] = rd["description"];
+                            r["extra1"] = DBNull.Value;
 
-                        if (rd["dramt"] != DBNull.Value) dramt = Convert.ToDouble(rd["dramt"]);
-                        if (rd["cramt"] != DBNull.Value) cramt = Convert.ToDouble(rd["cramt"]);
+                            dramt = rd["dramt"] != DBNull.Value ? Convert.ToDouble(rd["dramt"]) : 0;
+                            cramt = rd["cramt"] != DBNull.Value ? Convert.ToDouble(rd["cramt"]) : 0;
 
-                        balance += cramt;
-                        balance -= dramt;
+                            balance += cramt;
+                            balance -= dramt;
 
-                        r["dramt"] = cramt;
-                        r["cramt"] = dramt;
-                        r["balance"] = balance;
-                        r["substitle"] = acname;
-                        x.Rows.Add(r);
+                            r["dramt"] = cramt;
+                            r["cramt"] = dramt;
+                            r["balance"] = balance;
+                            r["substitle"] = acname;
+                            x.Rows.Add(r);
+                        }
                     }
-                    rd.Close();
                 }
                 if (x.Rows.Count == 0) { Msg.Warning("No Records"); return; }
 
@@ -250,7 +252,7 @@ namespace SelvaZa {
             criteriaForm.ShowDlg("Cash");
             var x = new DataTable("tblCashBook");
             if (criteriaForm.DialogResult == DialogResult.OK) {
-                x = MyTable.GetData("SELECT entryid, entrydate, doctype, docnumber, (SELECT vendorname FROM vendor WHERE vendor.vendorid = entries.vendorid) AS accname, 0 AS ann1, totalamt FROM entries WHERE doctype IN(''pinv'',''pdbn'',''pcrn'') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString());
+                x = MyTable.GetData("SELECT entryid, entrydate, doctype, docnumber, (SELECT vendorname FROM vendor WHERE vendor.vendorid = entries.vendorid) AS accname, 0 AS ann1, totalamt FROM entries WHERE doctype IN('pinv','pdbn','pcrn') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString());
                 if (x.Rows.Count == 0) { Msg.Warning("No Records"); return; }
 
                 Reporter.Show(x, "tblCashBook",
@@ -266,7 +268,7 @@ namespace SelvaZa {
 
             var x = new DataTable("tblCashBook");
             if (criteriaForm.DialogResult == DialogResult.OK) {
-                DataTable tempDT = MyTable.GetData("SELECT entryid, entrydate, doctype, docnumber, ' ' AS accname, SUM(dramt+cramt) AS ann1, SUM(dramt) AS dramt FROM cashview WHERE entrydate >= " + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate <= " + Code.SpecialDates(criteriaForm.dto) + " AND compid = " + ProgSettings.compid.ToString());
+                DataTable tempDT = MyTable.GetData("SELECT entryid, entrydate, doctype, docnumber, ' ' AS accname, SUM(dramt+cramt) AS ann1, SUM(dramt) AS dramt FROM cashview WHERE entrydate >= " + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate <= " + Code.SpecialDates(criteriaForm.dto) + " AND compid = " + ProgSettings.compid.ToString() + " GROUP BY entryid, entrydate, doctype, docnumber");
 
                 DataRow[] rows = new DataRow[tempDT.Rows.Count];
                 tempDT.Rows.CopyTo(rows, 0);
@@ -290,7 +292,7 @@ namespace SelvaZa {
             criteriaForm.ShowDlg("Cash");
             var x = new DataTable("tblCashBook");
             if (criteriaForm.DialogResult == DialogResult.OK) {
-                DataTable tempDT = MyTable.GetData("SELECT entryid, entrydate, docnumber, (SELECT vendorname FROM  vendor WHERE vendor.vendorid = entries.vendorid) AS accname, 0 AS ann1, totalamt FROM entries WHERE doctype IN(''pinv'',''pdbn'') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString());
+                DataTable tempDT = MyTable.GetData("SELECT entryid, entrydate, docnumber, (SELECT vendorname FROM  vendor WHERE vendor.vendorid = entries.vendorid) AS accname, 0 AS ann1, totalamt FROM entries WHERE doctype IN('pdbn') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString());
 
                 DataRow[] rows = new DataRow[tempDT.Rows.Count];
                 tempDT.Rows.CopyTo(rows, 0);
@@ -314,7 +316,7 @@ namespace SelvaZa {
             criteriaForm.ShowDlg("Cash");
             var x = new DataTable("tblCashBook");
             if (criteriaForm.DialogResult == DialogResult.OK) {
-                DataTable tempDT = MyTable.GetData("SELECT entryid, entrydate, docnumber, (SELECT vendorname FROM  vendor WHERE vendor.vendorid = entries.vendorid) AS accname, 0 AS ann1, totalamt FROM entries WHERE doctype IN(''pcrn'') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString());
+                DataTable tempDT = MyTable.GetData("SELECT entryid, entrydate, docnumber, (SELECT vendorname FROM  vendor WHERE vendor.vendorid = entries.vendorid) AS accname, 0 AS ann1, totalamt FROM entries WHERE doctype IN('pcrn') and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " AND compid= " + ProgSettings.compid.ToString());
 
                 DataRow[] rows = new DataRow[tempDT.Rows.Count];
                 tempDT.Rows.CopyTo(rows, 0);
@@ -340,10 +342,10 @@ namespace SelvaZa {
 
             DataTable x = new DataTable("tblOutstandings");
             if (criteriaForm.DialogResult == DialogResult.OK) {
-                DataTable tempInvoice = MyTable.GetData("select 0 as trntid,'' as docnumber,entrydate as transdate,totalamt as debit,0 as credit,'Invoice (' || docnumber || ')' as tr_description, 0 as DAYS,'' as curID,custid AS vendorid,0 as tr_type from entries  where doctype=''inv'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " and custid=" + criteriaForm.custid + " and compid=" + ProgSettings.compid.ToString() + " group by entryid,docnumber,entrydate,totalamt,custid order by entrydate");
+                DataTable tempInvoice = MyTable.GetData("select 0 as trntid,'' as docnumber,entrydate as transdate,totalamt as debit,0 as credit,'Invoice (' || docnumber || ')' as tr_description, 0 as DAYS,'' as curID,custid AS vendorid,0 as tr_type from entries  where doctype='inv' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " and custid=" + criteriaForm.custid + " and compid=" + ProgSettings.compid.ToString() + " group by entryid,docnumber,entrydate,totalamt,custid order by entrydate");
 
-                DataTable tempInvoiceRet = MyTable.GetData("select 0 as trntid,'' as docnumber,entrydate as transdate,0 as debit,totalamt as credit,'Invoice Return (' || docnumber || ')' as tr_description, 0 as DAYS,'' as curID,custid AS vendorid,0 as tr_type from entries  where doctype=''dbn'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " and custid=" + criteriaForm.custid + " and compid=" + ProgSettings.compid.ToString() + " group by entryid,docnumber,entrydate,totalamt,custid order by entrydate");
-                DataTable tempOInvoice = MyTable.GetData("select 0 as trntid,'' as docnumber,entrydate as transdate,totalamt as debit,0 as credit,'Other Invoice (' || docnumber || ')' as tr_description, 0 as DAYS,'' as curID,custid AS vendorid,0 as tr_type from entries  where doctype=''oinv'' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " and custid=" + criteriaForm.custid + " and compid=" + ProgSettings.compid.ToString() + " group by entryid,docnumber,entrydate,totalamt,custid order by entrydate");
+                DataTable tempInvoiceRet = MyTable.GetData("select 0 as trntid,'' as docnumber,entrydate as transdate,0 as debit,totalamt as credit,'Invoice Return (' || docnumber || ')' as tr_description, 0 as DAYS,'' as curID,custid AS vendorid,0 as tr_type from entries  where doctype='dbn' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " and custid=" + criteriaForm.custid + " and compid=" + ProgSettings.compid.ToString() + " group by entryid,docnumber,entrydate,totalamt,custid order by entrydate");
+                DataTable tempOInvoice = MyTable.GetData("select 0 as trntid,'' as docnumber,entrydate as transdate,totalamt as debit,0 as credit,'Other Invoice (' || docnumber || ')' as tr_description, 0 as DAYS,'' as curID,custid AS vendorid,0 as tr_type from entries  where doctype='oinv' and entrydate>=" + Code.SpecialDates(criteriaForm.dfrom) + " AND entrydate<=" + Code.SpecialDates(criteriaForm.dto) + " and custid=" + criteriaForm.custid + " and compid=" + ProgSettings.compid.ToString() + " group by entryid,docnumber,entrydate,totalamt,custid order by entrydate");
 
                 DataRow[] rows = new DataRow[tempInvoice.Rows.Count];
                 tempInvoice.Rows.CopyTo(rows, 0);
@@ -352,7 +354,6 @@ namespace SelvaZa {
                 tempInvoice.Columns.CopyTo(cols, 0);
 
                 x = MyTable.ToDataTable(rows, cols, "tblOutstandings");
-                x.Merge(tempInvoice);
                 x.Merge(tempInvoiceRet);
                 x.Merge(tempOInvoice);
 
