@@ -51,8 +51,6 @@ namespace SelvaZa
                     opening["debitac"] = 0;
                     opening["ccost"] = bf1;
                     opening["creditorac"] = "";
-                    // Like its creditor account, the opening row's debit account is left empty.
-                    opening["debitac"] = "";
                     crled.Rows.Add(opening);
                     // Always false, since the opening row was just added, so an empty period still
                     // shows a report holding only the opening balance.

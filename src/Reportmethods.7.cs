@@ -464,10 +464,11 @@ namespace SelvaZa
                     if (ProgSettings.otherinvrep == 1)
                     {
                         // When enabled, zero-priced lines of the same item are looked up
-                        // separately, and their quantity is added on top of the priced quantity;
+                        // separately, and their quantity is added on top of the priced quantity.
                         DataRow drq = OleDb.MyTable.GetDataRow("SELECT SUM(Qty) as Qty,SUM(amount) as amount FROM SALEORDITEMS WHERE ItemId = " + dr["ItemId"].ToString() + " AND Date BETWEEN '" + p.dfrom.ToString("yyyy-MM-dd") + "' AND '" + p.dto.ToString("yyyy-MM-dd") + "' and  Voided = 0 AND Amount = 0 GROUP BY ItemId");
-                        // a zero-priced row already holds them. If the item has no zero-priced
-                        // lines, no row comes back, the quantity stays as it is, and invamt stays 0.
+                        // A zero-priced row already holds them, so only priced rows add them. If
+                        // the item has no zero-priced lines, no row comes back, the quantity stays
+                        // as it is, and invamt stays 0.
                         if (drq != null && Convert.ToDouble(dr["Amount"]) != 0)
                         {
                             qty += Convert.ToDouble(drq["Qty"]);
