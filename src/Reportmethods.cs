@@ -9,7 +9,7 @@ namespace SelvaZa
     /// Each report method opens the parameter dialog, reads the records that match the chosen
     /// period and filters, and passes them to Reporter.Show.
     /// </summary>
-    public class Reportmethods
+    public partial class Reportmethods
     {
         public Reportmethods()
         {

@@ -12,7 +12,7 @@ namespace SelvaZa
 	/// DataTable, and pass that table to CraveCustom.Reporter.Show with the period text and company
 	/// name.
 	/// </summary>
-	public class Reportmethods
+	public partial class Reportmethods
 	{
 		/// <summary>
 		/// Builds a ledger for one account. It starts with an opening row, then adds each day's

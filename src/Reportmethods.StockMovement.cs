@@ -8,7 +8,7 @@ using Elegant.Ui;
 
 namespace SelvaZa
 {
-    public class Reportmethods
+    public partial class Reportmethods
     {
         /// <summary>
         /// Builds one item's stock movement report for the period and optional store chosen in the

@@ -11,7 +11,7 @@ namespace SelvaZa
     /// Static entry points that each collect report parameters, query posted records, and open a
     /// printable report. Each one warns and stops when its query returns no rows.
     /// </summary>
-    public class Reportmethods
+    public partial class Reportmethods
     {
         #region Standard Invoice
         //Sales Invoice by Sales Date

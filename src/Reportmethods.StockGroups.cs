@@ -6,7 +6,7 @@ namespace SelvaZa
     using System.Data;
     using System.Windows.Forms;
 
-    public class Reportmethods
+    public partial class Reportmethods
     {
         public static void ReportStockGroup()
         {

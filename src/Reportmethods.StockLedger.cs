@@ -5,7 +5,7 @@ using SelvaZa.OleDb;
 
 namespace SelvaZa
 {
-        public class Reportmethods
+        public partial class Reportmethods
         {
                 private static string SqlText(string value)
                 {

@@ -7,7 +7,7 @@ using FlexCell;
 
 namespace SelvaZa
 {
-    public class Reportmethods
+    public partial class Reportmethods
     {
 
         /// <summary>
