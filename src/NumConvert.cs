@@ -9,7 +9,7 @@ namespace SelvaZa {
     public class NumConvert {
         private string[] SArray;
         private string[] DArray;
-        private string[] TeesArray;
+        private string[] TensArray;
         private string[] BigArray;
 
         public NumConvert() {
@@ -18,7 +18,7 @@ namespace SelvaZa {
             // Indexed by value minus 10, covering 10..20 in 11 entries.
             this.DArray = new string[] { cc.cya(-1197341899), cc.cya(-1197341877), cc.cya(-1197341860), cc.cya(-1197341871), cc.cya(-1197341856), cc.cya(-1197341837), cc.cya(-1197342075), cc.cya(-1197342057), cc.cya(-1197342041), cc.cya(-1197342026), cc.cya(-1197342007) };
             // Indexed by the tens digit minus 2, covering tens digits 2..9.
-            this.TeesArray = new string[] { cc.cya(-1197342007), cc.cya(-1197341990), cc.cya(-1197341969), cc.cya(-1197341981), cc.cya(-1197341961), cc.cya(-1197342197), cc.cya(-1197342179), cc.cya(-1197342162) };
+            this.TensArray = new string[] { cc.cya(-1197342007), cc.cya(-1197341990), cc.cya(-1197341969), cc.cya(-1197341981), cc.cya(-1197341961), cc.cya(-1197342197), cc.cya(-1197342179), cc.cya(-1197342162) };
             this.BigArray = new string[] { cc.cya(-1197342173), cc.cya(-1197342155), cc.cya(-1197342140), cc.cya(-1197342118), cc.cya(-1197342098), cc.cya(-1197342112) };
         }
 
@@ -34,27 +34,26 @@ namespace SelvaZa {
 
         /// <summary>
         /// Past the guard this reads only the first two characters, so it expects 21..99. For
-        /// example, 47 gives TeesArray[2] + separator + SArray[6]. A units digit of 0, as in 40,
+        /// example, 47 gives TensArray[2] + separator + SArray[6]. A units digit of 0, as in 40,
         /// leaves the second part empty.
         /// </summary>
         private string Convert1(long num) {
             if (num < 21L) {
                 return this.Convert0(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 1));
-            num2 -= 2L;
-            string str2 = this.TeesArray[num2];
-            num2 = Convert.ToInt64(str.Substring(1, 1));
-            string str3 = string.Empty;
-            if (num2 > 0L) {
-                str3 = this.SArray[num2 - 1L];
+            string digits = num.ToString();
+            long digit = Convert.ToInt64(digits.Substring(0, 1));
+            digit -= 2L;
+            string tens = this.TensArray[digit];
+            digit = Convert.ToInt64(digits.Substring(1, 1));
+            string units;
+            if (digit > 0L) {
+                units = this.SArray[digit - 1L];
             }
             else {
-                str3 = string.Empty;
+                units = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + str3);
+            return (tens + cc.cya(-1197342093) + units);
         }
 
         /// <summary>
@@ -65,17 +64,16 @@ namespace SelvaZa {
             if (num < 100L) {
                 return this.Convert1(num);
             }
-            string str = num.ToString();
-            long index = 0L;
-            index = Convert.ToInt64(str.Substring(0, 1));
+            string digits = num.ToString();
+            long index = Convert.ToInt64(digits.Substring(0, 1));
             index -= 1L;
-            string str2 = this.SArray[index] + cc.cya(-1197342325);
+            string head = this.SArray[index] + cc.cya(-1197342325);
             // The remainder is cut as fixed-width text and then parsed, so leading zeros drop and
             // the value falls to the right smaller converter: "05" becomes 5.
-            string s = str.Substring(1, 2);
-            long num3 = Convert.ToInt64(s);
-            s = this.Convert1(num3);
-            return (str2 + cc.cya(-1197342093) + s);
+            string rest = digits.Substring(1, 2);
+            long restNum = Convert.ToInt64(rest);
+            rest = this.Convert1(restNum);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         /// <summary>
@@ -83,23 +81,22 @@ namespace SelvaZa {
         /// SArray[3] + suffix + Convert2(7). A remainder of 000 adds no words.
         /// </summary>
         private string Convert3(long num) {
-            if (num < 0x3e8L) {
+            if (num < 1000L) {
                 return this.Convert2(num);
             }
-            string str = num.ToString();
-            long index = 0L;
-            index = Convert.ToInt64(str.Substring(0, 1));
+            string digits = num.ToString();
+            long index = Convert.ToInt64(digits.Substring(0, 1));
             index -= 1L;
-            string str2 = this.SArray[index] + cc.cya(-1197342310);
-            string s = str.Substring(1, 3);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert2(num3);
+            string head = this.SArray[index] + cc.cya(-1197342310);
+            string rest = digits.Substring(1, 3);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert2(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         /// <summary>
@@ -107,22 +104,21 @@ namespace SelvaZa {
         /// suffix as Convert3. For example, 45123 gives Convert1(45) + suffix + Convert2(123).
         /// </summary>
         private string Convert4(long num) {
-            if (num < 0x2710L) {
+            if (num < 10000L) {
                 return this.Convert3(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 2));
-            string str2 = this.Convert1(num2) + cc.cya(-1197342310);
-            string s = str.Substring(2, 3);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert2(num3);
+            string digits = num.ToString();
+            long lead = Convert.ToInt64(digits.Substring(0, 2));
+            string head = this.Convert1(lead) + cc.cya(-1197342310);
+            string rest = digits.Substring(2, 3);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert2(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         /// <summary>
@@ -131,41 +127,39 @@ namespace SelvaZa {
         /// 50000 goes to Convert4.
         /// </summary>
         private string Convert5(long num) {
-            if (num < 0x186a0L) {
+            if (num < 100000L) {
                 return this.Convert4(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 1));
-            string str2 = this.Convert1(num2) + cc.cya(-1197342294);
-            string s = str.Substring(1, 5);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert4(num3);
+            string digits = num.ToString();
+            long lead = Convert.ToInt64(digits.Substring(0, 1));
+            string head = this.Convert1(lead) + cc.cya(-1197342294);
+            string rest = digits.Substring(1, 5);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert4(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         private string Convert6(long num) {
-            if (num < 0xf4240L) {
+            if (num < 1000000L) {
                 return this.Convert5(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 2));
-            string str2 = this.Convert1(num2) + cc.cya(-1197342294);
-            string s = str.Substring(2, 5);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert4(num3);
+            string digits = num.ToString();
+            long lead = Convert.ToInt64(digits.Substring(0, 2));
+            string head = this.Convert1(lead) + cc.cya(-1197342294);
+            string rest = digits.Substring(2, 5);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert4(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         /// <summary>
@@ -173,63 +167,60 @@ namespace SelvaZa {
         /// worded through Convert6.
         /// </summary>
         private string Convert7(long num) {
-            if (num < 0x989680L) {
+            if (num < 10000000L) {
                 return this.Convert6(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 1));
-            string str2 = this.Convert1(num2) + cc.cya(-1197342303);
-            string s = str.Substring(1, 7);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert6(num3);
+            string digits = num.ToString();
+            long lead = Convert.ToInt64(digits.Substring(0, 1));
+            string head = this.Convert1(lead) + cc.cya(-1197342303);
+            string rest = digits.Substring(1, 7);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert6(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         private string Convert8(long num) {
             if (num < 100000000L) {
                 return this.Convert7(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 2));
-            string str2 = this.Convert1(num2) + cc.cya(-1197342303);
-            string s = str.Substring(2, 7);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert6(num3);
+            string digits = num.ToString();
+            long lead = Convert.ToInt64(digits.Substring(0, 2));
+            string head = this.Convert1(lead) + cc.cya(-1197342303);
+            string rest = digits.Substring(2, 7);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert6(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         /// <summary>
         /// A tenth digit gets its own suffix, and the nine-digit remainder goes to Convert8.
         /// </summary>
         private string Convert9(long num) {
-            if (num < 0x3b9aca00L) {
+            if (num < 1000000000L) {
                 return this.Convert8(num);
             }
-            string str = num.ToString();
-            long num2 = 0L;
-            num2 = Convert.ToInt64(str.Substring(0, 1));
-            string str2 = this.Convert1(num2) + cc.cya(-1197342286);
-            string s = str.Substring(1, 9);
-            long num3 = Convert.ToInt64(s);
-            if (num3 > 0L) {
-                s = this.Convert8(num3);
+            string digits = num.ToString();
+            long lead = Convert.ToInt64(digits.Substring(0, 1));
+            string head = this.Convert1(lead) + cc.cya(-1197342286);
+            string rest = digits.Substring(1, 9);
+            long restNum = Convert.ToInt64(rest);
+            if (restNum > 0L) {
+                rest = this.Convert8(restNum);
             }
             else {
-                s = string.Empty;
+                rest = string.Empty;
             }
-            return (str2 + cc.cya(-1197342093) + s);
+            return (head + cc.cya(-1197342093) + rest);
         }
 
         /// <summary>
@@ -250,33 +241,30 @@ namespace SelvaZa {
         /// empty string with no suffix.
         /// </summary>
         public string ConvertToWords(double val) {
-            string str = val.ToString(cc.cya(-1197342438));
-            int index = str.IndexOf(cc.cya(-1197451714));
-            string str3 = string.Empty;
-            if (index != -1) {
-                string str4 = string.Empty;
-                string s = string.Empty;
-                str4 = str.Substring(0, index);
+            string text = val.ToString(cc.cya(-1197342438));
+            int point = text.IndexOf(cc.cya(-1197451714));
+            if (point != -1) {
+                string whole = text.Substring(0, point);
                 // The fraction digits are parsed as an integer, so "05" is worded as 5. The
                 // wording therefore depends on how many digits the format keeps.
-                s = str.Substring(index + 1, (str.Length - index) - 1);
-                str4 = this.NumToWord(Convert.ToInt64(str4));
-                s = this.NumToWord(Convert.ToInt64(s));
+                string fraction = text.Substring(point + 1, (text.Length - point) - 1);
+                whole = this.NumToWord(Convert.ToInt64(whole));
+                fraction = this.NumToWord(Convert.ToInt64(fraction));
                 // A zero fraction words as empty, so the result falls back to the integer-only
                 // form.
-                if (s.Trim() != string.Empty) {
-                    return (str4 + cc.cya(-1197458387) + s + cc.cya(-1197342425));
+                if (fraction.Trim() != string.Empty) {
+                    return (whole + cc.cya(-1197458387) + fraction + cc.cya(-1197342425));
                 }
-                if (str4.Trim() != string.Empty) {
-                    return (str4 + cc.cya(-1197342411));
+                if (whole.Trim() != string.Empty) {
+                    return (whole + cc.cya(-1197342411));
                 }
-                return str4;
+                return whole;
             }
-            str3 = this.NumToWord(Convert.ToInt64(str));
-            if (str3.Trim() != string.Empty) {
-                return (str3 + cc.cya(-1197342411));
+            string words = this.NumToWord(Convert.ToInt64(text));
+            if (words.Trim() != string.Empty) {
+                return (words + cc.cya(-1197342411));
             }
-            return str3;
+            return words;
         }
 
         /// <summary>
@@ -285,38 +273,37 @@ namespace SelvaZa {
         /// </summary>
         private string NumToWord(long num) {
             try {
-                num.ToString();
                 if ((num >= 0L) && (num <= 9L)) {
                     return this.ConvertX(num);
                 }
                 if ((num >= 10L) && (num <= 20L)) {
                     return this.Convert0(num);
                 }
-                if ((num >= 0x15L) && (num <= 0x63L)) {
+                if ((num >= 21L) && (num <= 99L)) {
                     return this.Convert1(num);
                 }
-                if ((num >= 0x64L) && (num <= 0x3e7L)) {
+                if ((num >= 100L) && (num <= 999L)) {
                     return this.Convert2(num);
                 }
-                if ((num >= 0x3e8L) && (num <= 0x270fL)) {
+                if ((num >= 1000L) && (num <= 9999L)) {
                     return this.Convert3(num);
                 }
-                if ((num >= 0x2710L) && (num <= 0x1869fL)) {
+                if ((num >= 10000L) && (num <= 99999L)) {
                     return this.Convert4(num);
                 }
-                if ((num >= 0x186a0L) && (num <= 0xf423fL)) {
+                if ((num >= 100000L) && (num <= 999999L)) {
                     return this.Convert5(num);
                 }
-                if ((num >= 0xf4240L) && (num <= 0x98967fL)) {
+                if ((num >= 1000000L) && (num <= 9999999L)) {
                     return this.Convert6(num);
                 }
-                if ((num >= 0x989680L) && (num <= 0x5f5e0ffL)) {
+                if ((num >= 10000000L) && (num <= 99999999L)) {
                     return this.Convert7(num);
                 }
-                if ((num >= 0x5f5e100L) && (num <= 0x3b9ac9ffL)) {
+                if ((num >= 100000000L) && (num <= 999999999L)) {
                     return this.Convert8(num);
                 }
-                if ((num >= 0x3b9aca00L) && (num <= 0x2540be3ffL)) {
+                if ((num >= 1000000000L) && (num <= 9999999999L)) {
                     return this.Convert9(num);
                 }
                 return string.Empty;
@@ -324,7 +311,7 @@ namespace SelvaZa {
             catch (Exception exception) {
                 // Any failure inside the converters is logged and shown to the user, and empty
                 // text is returned, so callers get no exception from here.
-                Program.LogError(cc.cya(-1197458261), cc.cya(-1197458248) + exception.Message.ToString() + cc.cya(-1197458227) + exception.StackTrace.ToString());
+                Program.LogError(cc.cya(-1197458261), cc.cya(-1197458248) + exception.Message + cc.cya(-1197458227) + exception.StackTrace);
                 BraviTia.Msg.Error(cc.cya(-1197342267));
                 return string.Empty;
             }
