@@ -17,21 +17,21 @@ namespace SelvaZa {
                 // Received is the sum of two separate lookups, and a missing row or a DBNull value
                 // counts as 0. These are the same two queries GetRecInv runs, so this column
                 // equals GetRecInv for the invoice.
-                DataRow row2 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307521));
-                double num = Convert.ToDouble(row[cc.cya(-1197459173)]);
-                double num2 = 0.0;
-                if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
-                    num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
+                DataRow receipts1 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307521));
+                double billed = Convert.ToDouble(row[cc.cya(-1197459173)]);
+                double received1 = 0.0;
+                if ((receipts1 != null) && (receipts1[cc.cya(-1197407235)] != DBNull.Value)) {
+                    received1 = Convert.ToDouble(receipts1[cc.cya(-1197407235)]);
                 }
-                DataRow row3 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307521));
-                double num3 = 0.0;
-                if ((row3 != null) && (row3[cc.cya(-1197407235)] != DBNull.Value)) {
-                    num3 = Convert.ToDouble(row3[cc.cya(-1197407235)]);
+                DataRow receipts2 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307521));
+                double received2 = 0.0;
+                if ((receipts2 != null) && (receipts2[cc.cya(-1197407235)] != DBNull.Value)) {
+                    received2 = Convert.ToDouble(receipts2[cc.cya(-1197407235)]);
                 }
-                row[cc.cya(-1197407235)] = num2 + num3;
+                row[cc.cya(-1197407235)] = received1 + received2;
                 // Example: 1000 - (400 + 250) = 350. The value goes negative when more was
                 // received than billed.
-                row[cc.cya(-1197349045)] = num - (num2 + num3);
+                row[cc.cya(-1197349045)] = billed - (received1 + received2);
             }
             return table;
         }
@@ -40,28 +40,26 @@ namespace SelvaZa {
         /// Net amount from the header loaded by Load, minus GetRecInv.
         /// </summary>
         public static double GetInvBal(int invid) {
-            double num = 0.0;
             InvHeader header = new InvHeader();
             header.Load(invid);
-            num = header.netamount - GetRecInv(invid);
-            return num;
+            return header.netamount - GetRecInv(invid);
         }
 
         /// <summary>
         /// Sum of the two received lookups, or 0 when neither returns a value.
         /// </summary>
         public static double GetRecInv(int invid) {
-            DataRow row = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307521));
-            double num = 0.0;
-            if ((row != null) && (row[cc.cya(-1197407235)] != DBNull.Value)) {
-                num = Convert.ToDouble(row[cc.cya(-1197407235)]);
+            DataRow receipts1 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307521));
+            double received1 = 0.0;
+            if ((receipts1 != null) && (receipts1[cc.cya(-1197407235)] != DBNull.Value)) {
+                received1 = Convert.ToDouble(receipts1[cc.cya(-1197407235)]);
             }
-            DataRow row2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307521));
-            double num2 = 0.0;
-            if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
-                num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
+            DataRow receipts2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307521));
+            double received2 = 0.0;
+            if ((receipts2 != null) && (receipts2[cc.cya(-1197407235)] != DBNull.Value)) {
+                received2 = Convert.ToDouble(receipts2[cc.cya(-1197407235)]);
             }
-            return (num + num2);
+            return (received1 + received2);
         }
 
         /// <summary>
@@ -73,43 +71,41 @@ namespace SelvaZa {
             table.Columns.Add(cc.cya(-1197407235), Type.GetType(cc.cya(-1197466895)));
             table.Columns.Add(cc.cya(-1197349045), Type.GetType(cc.cya(-1197466895)));
             foreach (DataRow row in table.Rows) {
-                DataRow row2 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307859));
-                double num = Convert.ToDouble(row[cc.cya(-1197459173)]);
-                double num2 = 0.0;
-                if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
-                    num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
+                DataRow receipts1 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197307859));
+                double billed = Convert.ToDouble(row[cc.cya(-1197459173)]);
+                double received1 = 0.0;
+                if ((receipts1 != null) && (receipts1[cc.cya(-1197407235)] != DBNull.Value)) {
+                    received1 = Convert.ToDouble(receipts1[cc.cya(-1197407235)]);
                 }
-                DataRow row3 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307859));
-                double num3 = 0.0;
-                if ((row3 != null) && (row3[cc.cya(-1197407235)] != DBNull.Value)) {
-                    num3 = Convert.ToDouble(row3[cc.cya(-1197407235)]);
+                DataRow receipts2 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307859));
+                double received2 = 0.0;
+                if ((receipts2 != null) && (receipts2[cc.cya(-1197407235)] != DBNull.Value)) {
+                    received2 = Convert.ToDouble(receipts2[cc.cya(-1197407235)]);
                 }
-                row[cc.cya(-1197407235)] = num2 + num3;
-                row[cc.cya(-1197349045)] = num - (num2 + num3);
+                row[cc.cya(-1197407235)] = received1 + received2;
+                row[cc.cya(-1197349045)] = billed - (received1 + received2);
             }
             return table;
         }
 
         public static double GetServInvBal(int invid) {
-            double num = 0.0;
             ServInvHeader header = new ServInvHeader();
             header.Load(invid);
-            num = header.netamount - GetServRecInv(invid);
-            return num;
+            return header.netamount - GetServRecInv(invid);
         }
 
         public static double GetServRecInv(int invid) {
-            DataRow row = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307859));
-            double num = 0.0;
-            if ((row != null) && (row[cc.cya(-1197407235)] != DBNull.Value)) {
-                num = Convert.ToDouble(row[cc.cya(-1197407235)]);
+            DataRow receipts1 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197307859));
+            double received1 = 0.0;
+            if ((receipts1 != null) && (receipts1[cc.cya(-1197407235)] != DBNull.Value)) {
+                received1 = Convert.ToDouble(receipts1[cc.cya(-1197407235)]);
             }
-            DataRow row2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307859));
-            double num2 = 0.0;
-            if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
-                num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
+            DataRow receipts2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197307859));
+            double received2 = 0.0;
+            if ((receipts2 != null) && (receipts2[cc.cya(-1197407235)] != DBNull.Value)) {
+                received2 = Convert.ToDouble(receipts2[cc.cya(-1197407235)]);
             }
-            return (num + num2);
+            return (received1 + received2);
         }
 
         /// <summary>
@@ -121,43 +117,41 @@ namespace SelvaZa {
             table.Columns.Add(cc.cya(-1197407235), Type.GetType(cc.cya(-1197466895)));
             table.Columns.Add(cc.cya(-1197349045), Type.GetType(cc.cya(-1197466895)));
             foreach (DataRow row in table.Rows) {
-                DataRow row2 = DataLayer.GetRow(cc.cya(-1197307627) + (ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197295743)));
-                double num = Convert.ToDouble(row[cc.cya(-1197459173)]);
-                double num2 = 0.0;
-                if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
-                    num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
+                DataRow receipts1 = DataLayer.GetRow(cc.cya(-1197307627) + (ProgSettings.compid.ToString() + cc.cya(-1197307567) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197295743)));
+                double billed = Convert.ToDouble(row[cc.cya(-1197459173)]);
+                double received1 = 0.0;
+                if ((receipts1 != null) && (receipts1[cc.cya(-1197407235)] != DBNull.Value)) {
+                    received1 = Convert.ToDouble(receipts1[cc.cya(-1197407235)]);
                 }
-                DataRow row3 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197295743));
-                double num3 = 0.0;
-                if ((row3 != null) && (row3[cc.cya(-1197407235)] != DBNull.Value)) {
-                    num3 = Convert.ToDouble(row3[cc.cya(-1197407235)]);
+                DataRow receipts2 = DataLayer.GetRow(cc.cya(-1197307750) + row[cc.cya(-1197389815)].ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197295743));
+                double received2 = 0.0;
+                if ((receipts2 != null) && (receipts2[cc.cya(-1197407235)] != DBNull.Value)) {
+                    received2 = Convert.ToDouble(receipts2[cc.cya(-1197407235)]);
                 }
-                row[cc.cya(-1197407235)] = num2 + num3;
-                row[cc.cya(-1197349045)] = num - (num2 + num3);
+                row[cc.cya(-1197407235)] = received1 + received2;
+                row[cc.cya(-1197349045)] = billed - (received1 + received2);
             }
             return table;
         }
 
         public static double GetOtherInvBal(int invid) {
-            double num = 0.0;
             FIHeader header = new FIHeader();
             header.Load(invid);
-            num = header.netamount - GetOtherRecInv(invid);
-            return num;
+            return header.netamount - GetOtherRecInv(invid);
         }
 
         public static double GetOtherRecInv(int invid) {
-            DataRow row = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197295743));
-            double num = 0.0;
-            if ((row != null) && (row[cc.cya(-1197407235)] != DBNull.Value)) {
-                num = Convert.ToDouble(row[cc.cya(-1197407235)]);
+            DataRow receipts1 = DataLayer.GetRow(cc.cya(-1197307627) + ProgSettings.compid.ToString() + cc.cya(-1197307567) + invid.ToString() + cc.cya(-1197295743));
+            double received1 = 0.0;
+            if ((receipts1 != null) && (receipts1[cc.cya(-1197407235)] != DBNull.Value)) {
+                received1 = Convert.ToDouble(receipts1[cc.cya(-1197407235)]);
             }
-            DataRow row2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197295743));
-            double num2 = 0.0;
-            if ((row2 != null) && (row2[cc.cya(-1197407235)] != DBNull.Value)) {
-                num2 = Convert.ToDouble(row2[cc.cya(-1197407235)]);
+            DataRow receipts2 = DataLayer.GetRow(cc.cya(-1197307750) + invid.ToString() + cc.cya(-1197350392) + ProgSettings.compid.ToString() + cc.cya(-1197295743));
+            double received2 = 0.0;
+            if ((receipts2 != null) && (receipts2[cc.cya(-1197407235)] != DBNull.Value)) {
+                received2 = Convert.ToDouble(receipts2[cc.cya(-1197407235)]);
             }
-            return (num + num2);
+            return (received1 + received2);
         }
 
         /// <summary>
@@ -166,8 +160,8 @@ namespace SelvaZa {
         /// 2000 + 0 - (3000 + 500) = 3500.
         /// </summary>
         public static double GetCustBal(int custid, DateTime asondate) {
-            double num = 0.0;
-            double num2 = 0.0;
+            double invoiced = 0.0;
+            double received = 0.0;
             DataRow row = DataLayer.GetRow(cc.cya(-1197295684) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
             DataRow row2 = DataLayer.GetRow(cc.cya(-1197295625) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
             DataRow row3 = null;
@@ -177,23 +171,23 @@ namespace SelvaZa {
                 row3 = DataLayer.GetRow(cc.cya(-1197295798) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString());
             }
             if ((row != null) && (row[cc.cya(-1197295996)] != DBNull.Value)) {
-                num = Convert.ToDouble(row[cc.cya(-1197295996)]);
+                invoiced = Convert.ToDouble(row[cc.cya(-1197295996)]);
             }
             if ((row2 != null) && (row2[cc.cya(-1197295996)] != DBNull.Value)) {
-                num += Convert.ToDouble(row2[cc.cya(-1197295996)]);
+                invoiced += Convert.ToDouble(row2[cc.cya(-1197295996)]);
             }
             if ((row3 != null) && (row3[cc.cya(-1197295996)] != DBNull.Value)) {
-                num += Convert.ToDouble(row3[cc.cya(-1197295996)]);
+                invoiced += Convert.ToDouble(row3[cc.cya(-1197295996)]);
             }
             DataRow row4 = DataLayer.GetRow(cc.cya(-1197295975) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197323505) + custid.ToString() + cc.cya(-1197295917));
             DataRow row5 = DataLayer.GetRow(cc.cya(-1197296116) + asondate.ToString(cc.cya(-1197350048)) + cc.cya(-1197296009) + custid.ToString());
             if ((row4 != null) && (row4[cc.cya(-1197296234)] != DBNull.Value)) {
-                num2 = Convert.ToDouble(row4[cc.cya(-1197296234)]);
+                received = Convert.ToDouble(row4[cc.cya(-1197296234)]);
             }
             if ((row5 != null) && (row5[cc.cya(-1197296234)] != DBNull.Value)) {
-                num2 += Convert.ToDouble(row5[cc.cya(-1197296234)]);
+                received += Convert.ToDouble(row5[cc.cya(-1197296234)]);
             }
-            return (num - num2);
+            return (invoiced - received);
         }
        
     }
