@@ -157,18 +157,14 @@ namespace SelvaZa
 
             for (int i = 0; i < dtsrc.Rows.Count; i++)
             {
-                double dd = 0;
+                double amount = Convert.ToDouble(dtsrc.Rows[i]["netamount"]);
+                dtsrc.Rows[i]["amtinwords"] = nc.ConvertToWords(amount);
 
-                dd = Convert.ToDouble(dtsrc.Rows[i]["netamount"]);
-                dtsrc.Rows[i]["amtinwords"] = nc.ConvertToWords(dd);
+                amount = Convert.ToDouble(dtsrc.Rows[i]["discamt"]);
+                dtsrc.Rows[i]["disinwords"] = nc.ConvertToWords(amount);
 
-                dd = 0;
-                dd = Convert.ToDouble(dtsrc.Rows[i]["discamt"]);
-                dtsrc.Rows[i]["disinwords"] = nc.ConvertToWords(dd);
-
-                dd = 0;
-                dd = Convert.ToDouble(dtsrc.Rows[i]["totalamount"]);
-                dtsrc.Rows[i]["chlninwords"] = nc.ConvertToWords(dd);
+                amount = Convert.ToDouble(dtsrc.Rows[i]["totalamount"]);
+                dtsrc.Rows[i]["chlninwords"] = nc.ConvertToWords(amount);
             }
         }
     }

@@ -106,17 +106,17 @@ namespace SelvaZa
                 iHeaderRow = 1;
 
             string[] maxlengths = null;
-            string[] titles, colids, colwidts;
+            string[] titles, colids, colwidths;
 
             //render grid
             titles = Titles.Split(',');
             colids = Columns.Split(',');
-            colwidts = Widths.Split(',');
+            colwidths = Widths.Split(',');
 
             if (MaxLengths != null)
                 maxlengths = MaxLengths.Split(',');
 
-            if ((titles.Length != colids.Length) || (titles.Length != colwidts.Length))
+            if ((titles.Length != colids.Length) || (titles.Length != colwidths.Length))
             {
                 BraviTia.Msg.Warning("gridettings are not correct");
                 return;
@@ -129,7 +129,7 @@ namespace SelvaZa
             {
                 thisgrid.Cell(iHeaderRow, j + 1).Text = titles[j];
                 thisgrid.Cell(iHeaderRow, j + 1).Tag = colids[j];
-                thisgrid.Column(j + 1).Width = Convert.ToInt16(colwidts[j]);
+                thisgrid.Column(j + 1).Width = Convert.ToInt16(colwidths[j]);
                 if (MaxLengths != null)
                     thisgrid.Column(j + 1).MaxLength = Convert.ToInt32(maxlengths[j]);
             }
@@ -197,7 +197,7 @@ namespace SelvaZa
         public bool Validata()
         {
             bool retvalue = true;
-            string s1 = string.Empty;
+            string missing = string.Empty;
 
             int minrow = 1;
 
@@ -240,8 +240,7 @@ namespace SelvaZa
                 }
             }
 
-            string[] titles = null;
-            titles = Titles.Split(',');
+            string[] titles = Titles.Split(',');
 
             if (titles.Length == 0)
             {
@@ -269,23 +268,23 @@ namespace SelvaZa
                         {
                             if (thisgrid.Cell(i, j).DoubleValue == 0)
                             {
-                                s1 = s1 + titles[j - 1] + ",";
+                                missing = missing + titles[j - 1] + ",";
                             }
                         }
                         else
                         {
                             if (thisgrid.Cell(i, j).Text.Trim() == string.Empty)
                             {
-                                s1 = s1 + titles[j - 1] + ",";
+                                missing = missing + titles[j - 1] + ",";
                             }
                         }
                     }
                 }
             }
 
-            if (s1 != string.Empty)
+            if (missing != string.Empty)
             {
-                BraviTia.Msg.Warning("Following columns contains empty row" + s1);
+                BraviTia.Msg.Warning("Following columns contains empty row" + missing);
                 retvalue = false;
             }
 
@@ -298,7 +297,7 @@ namespace SelvaZa
         public bool ValidataNoCheck()
         {
             bool retvalue = true;
-            string s1 = string.Empty;
+            string missing = string.Empty;
 
             int minrow = 1;
 
@@ -311,8 +310,7 @@ namespace SelvaZa
                 return false;
             }
 
-            string[] titles = null;
-            titles = Titles.Split(',');
+            string[] titles = Titles.Split(',');
 
             if (titles.Length == 0)
             {
@@ -336,23 +334,23 @@ namespace SelvaZa
                         {
                             if (thisgrid.Cell(i, j).DoubleValue == 0)
                             {
-                                s1 = s1 + titles[j - 1] + ",";
+                                missing = missing + titles[j - 1] + ",";
                             }
                         }
                         else
                         {
                             if (thisgrid.Cell(i, j).Text.Trim() == string.Empty)
                             {
-                                s1 = s1 + titles[j - 1] + ",";
+                                missing = missing + titles[j - 1] + ",";
                             }
                         }
                     }
                 }
             }
 
-            if (s1 != string.Empty)
+            if (missing != string.Empty)
             {
-                BraviTia.Msg.Warning("Following columns contains empty row" + s1);
+                BraviTia.Msg.Warning("Following columns contains empty row" + missing);
                 retvalue = false;
             }
 
@@ -566,10 +564,8 @@ namespace SelvaZa
 
             thisgrid.Rows = rowtofill;
 
-            string[] C1 = null;
-            string[] C2 = null;
-            C1 = ColIndices.Split(',');
-            C2 = Fields.Split(',');
+            string[] cols = ColIndices.Split(',');
+            string[] fieldNames = Fields.Split(',');
 
             if (dt.Rows.Count > 0)
             {
@@ -579,13 +575,13 @@ namespace SelvaZa
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    for (int k = 0; k < C1.Length; k++)
+                    for (int k = 0; k < cols.Length; k++)
                     {
                         DataRow dr = dt.Rows[i];
 
-                        int colidx = Convert.ToInt32(C1[k]);
+                        int colidx = Convert.ToInt32(cols[k]);
 
-                        thisgrid.Cell(i + rowtofill, colidx).Text = dr[C2[k]].ToString();
+                        thisgrid.Cell(i + rowtofill, colidx).Text = dr[fieldNames[k]].ToString();
                     }
                 }
             }
@@ -656,12 +652,10 @@ namespace SelvaZa
         /// </summary>
         public bool Exists(string ColIDs, string Values)
         {
-            string[] C = null;
-            string[] V = null;
-            C = ColIDs.Split(',');
-            V = Values.Split(',');
+            string[] cols = ColIDs.Split(',');
+            string[] vals = Values.Split(',');
 
-            if (C.Length != V.Length)
+            if (cols.Length != vals.Length)
             {
                 BraviTia.Msg.Info("column values are not equal there might be an programming error");
                 return true;
@@ -675,15 +669,15 @@ namespace SelvaZa
             for (int i = startrow; i < thisgrid.Rows; i++)
             {
                 int foundmatch = 0;
-                for (int k = 0; k < C.Length; k++)
+                for (int k = 0; k < cols.Length; k++)
                 {
-                    int col = Convert.ToInt32(C[k]);
-                    if (thisgrid.Cell(i, col).Text == V[k])
+                    int col = Convert.ToInt32(cols[k]);
+                    if (thisgrid.Cell(i, col).Text == vals[k])
                     {
                         foundmatch++;
                     }
                 }
-                if (foundmatch == C.Length)
+                if (foundmatch == cols.Length)
                     return true;
 
             }
