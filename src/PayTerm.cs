@@ -9,8 +9,8 @@ namespace SelvaZa {
         }
 
         /// <summary>
-        /// Sets the same va and vd as the default constructor, then loads the record for rowid
-        /// through Load.
+        /// Sets the same tableName and primaryKeyColumn as the default constructor, then loads the
+        /// record for rowid through Load.
         /// </summary>
         public PayTerm(string rowid) {
             tableName = cc.cya(-1197301597);

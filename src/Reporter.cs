@@ -48,8 +48,7 @@ namespace SelvaZa
         /// </summary>
         private static void CheckReportFile(String ReportFile, ref Report rep)
         {
-            DataRow repRow = null;
-            repRow = DataLayer.GetRow("SELECT * from repfiles where rtfilename = '" + SqlText(ReportFile) + "'");
+            DataRow repRow = DataLayer.GetRow("SELECT * from repfiles where rtfilename = '" + SqlText(ReportFile) + "'");
             if (repRow == null)
                 return;
 
@@ -747,7 +746,6 @@ namespace SelvaZa
                 if (o is TextObject)
                 {
                     TextObject textObj = o as TextObject;
-                    String objName = textObj.Name;
 
                     switch (textObj.Text)
                     {
@@ -901,7 +899,6 @@ namespace SelvaZa
                 if (o is TextObject)
                 {
                     TextObject textObj = o as TextObject;
-                    String objName = textObj.Name;
 
                     switch (textObj.Text)
                     {
@@ -1710,7 +1707,6 @@ namespace SelvaZa
                 {
 
                     TextObject textObj = o as TextObject;
-                    String objName = textObj.Name;
 
                     switch (textObj.Text)
                     {
@@ -1835,10 +1831,10 @@ namespace SelvaZa
             int custadoption = Convert.ToInt32(repfileT.Rows[0]["custadoption"]);
             // One instance serves every branch, and only its rtfilename is read after
             // LoadTemplate.
-            RepTemplate tempForm = new RepTemplate();
+            RepTemplate template = new RepTemplate();
             // Only the names listed in these cases can produce a file name. Any other repName
             // returns an empty string, even when repfiles holds a row for it.
-            switch ((sparent))
+            switch (sparent)
             {
                 case "Quotation":
                 case "SO":
@@ -1852,13 +1848,13 @@ namespace SelvaZa
                         // the POS row is used. When neither is 1, rows of every print mode are
                         // candidates.
                         if (ProgSettings.UsePOSPrinting() == 1)
-                            tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'POS Printing'");
+                            template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'POS Printing'");
                         else if (ProgSettings.UseIPPrinting == 1)
-                            tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'IP Printing'");
+                            template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'IP Printing'");
                         else
-                            tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
+                            template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
                         
-                        res = tempForm.rtfilename;
+                        res = template.rtfilename;
                     }
                     else
                     {
@@ -1921,13 +1917,13 @@ namespace SelvaZa
                             // With exactly one row, the same query is handed to LoadTemplate
                             // rather than reading rtfilename from the table directly.
                             if (ProgSettings.UsePOSPrinting() == 1)
-                                tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'POS Printing'");
+                                template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'POS Printing'");
                             else if (ProgSettings.UseIPPrinting == 1)
-                                tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'IP Printing'");
+                                template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'IP Printing'");
                             else
-                                tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
+                                template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
                             
-                            res = tempForm.rtfilename;
+                            res = template.rtfilename;
                         }
 
                     }
@@ -1945,20 +1941,20 @@ namespace SelvaZa
                     // candidates.
                     if (custadoption == 0)
                     {
-                        tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
+                        template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
                         
-                        res = tempForm.rtfilename;
+                        res = template.rtfilename;
                     }
                     else
                     {
-                        DataTable repfilesd = DataLayer.GetTable ( "Select * from repfiles where repFileType = '"
+                        DataTable repfiles = DataLayer.GetTable ( "Select * from repfiles where repFileType = '"
                                                           + SqlText(sparent) + "' and repName = '"
                                                           + SqlText(sparent) + "'");
                         // Same choice flow as the group above, without any print-mode filter.
-                        if (repfilesd.Rows.Count > 1)//more than 1 template found
+                        if (repfiles.Rows.Count > 1)//more than 1 template found
                         {
                             ListSelect rptypes = new ListSelect();
-                            foreach (DataRow dr in repfilesd.Rows)
+                            foreach (DataRow dr in repfiles.Rows)
                             {
                                 rptypes.choices.Items.Add(dr["RPTname"].ToString());
                             }
@@ -1975,11 +1971,11 @@ namespace SelvaZa
                             }
                             rptypes.Dispose();
                         }
-                        else if (repfilesd.Rows.Count == 1)
+                        else if (repfiles.Rows.Count == 1)
                         {
-                            tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
+                            template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
                             
-                            res = tempForm.rtfilename;
+                            res = template.rtfilename;
                         }
                     }
                     break;
@@ -1991,33 +1987,33 @@ namespace SelvaZa
                         // The thermal setting narrows the rows to 'Thermal Printing'. Otherwise
                         // rows of every print mode are candidates.
                         if (ProgSettings.UseThermalPrinting() == 1)
-                            tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'Thermal Printing'");
+                            template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'Thermal Printing'");
                         else
-                            tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
+                            template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
                         
-                        res = tempForm.rtfilename;
+                        res = template.rtfilename;
                     }
                     else
                     {
-                        DataTable repfilesz = null;
+                        DataTable repfiles = null;
                         if (ProgSettings.UseThermalPrinting() == 1)
                         {
-                            repfilesz = DataLayer.GetTable ( "Select * from repfiles where repFileType = '"
+                            repfiles = DataLayer.GetTable ( "Select * from repfiles where repFileType = '"
                                                           + SqlText(sparent) + "' and repName = '"
                                                           + SqlText(sparent) + "' and printMode = 'Thermal Printing'");
                         }
                         else
                         {
-                            repfilesz = DataLayer.GetTable ( "Select * from repfiles where repFileType = '"
+                            repfiles = DataLayer.GetTable ( "Select * from repfiles where repFileType = '"
                                                           + SqlText(sparent) + "' and repName = '"
                                                           + SqlText(sparent) + "'");
                         }
                         // Same choice flow, over the rows filtered by the thermal setting when it
                         // is 1.
-                        if (repfilesz.Rows.Count > 1)//more than 1 template found
+                        if (repfiles.Rows.Count > 1)//more than 1 template found
                         {
                             ListSelect rptypes = new ListSelect();
-                            foreach (DataRow dr in repfilesz.Rows)
+                            foreach (DataRow dr in repfiles.Rows)
                             {
                                 rptypes.choices.Items.Add(dr["RPTname"].ToString());
                             }
@@ -2034,14 +2030,14 @@ namespace SelvaZa
                             }
                             rptypes.Dispose();
                         }
-                        else if (repfilesz.Rows.Count == 1)
+                        else if (repfiles.Rows.Count == 1)
                         {
                             if (ProgSettings.UseThermalPrinting() == 1)
-                                tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'Thermal Printing'");
+                                template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "' and printMode = 'Thermal Printing'");
                             else
-                                tempForm.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
+                                template.LoadTemplate ( "Select * from repfiles where repFileType = '" + SqlText(sparent) + "' and repName = '" + SqlText(sparent) + "'");
                             
-                            res = tempForm.rtfilename;
+                            res = template.rtfilename;
                         }
                     }
                     break;
