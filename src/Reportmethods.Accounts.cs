@@ -39,28 +39,28 @@ namespace SelvaZa
 				dataTable.Columns.Add(ab.anc(-2057061280), System.Type.GetType(ab.anc(-2057087552)));
 				dataTable.Columns.Add(ab.anc(-2057061252), System.Type.GetType(ab.anc(-2057087552)));
 				dataTable.Columns.Add(ab.anc(-2057060984), System.Type.GetType(ab.anc(-2057087552)));
-				double num = 0.0;
-				double num2 = 0.0;
-				double num3 = 0.0;
+				double debit = 0.0;
+				double credit = 0.0;
+				double runningBalance = 0.0;
 				SelvaZa.AccountSettings accountSettings = new SelvaZa.AccountSettings();
 				accountSettings.Open(ab.anc(-2057104401) + ProgSettings.compid.ToString());
 				// The balance is taken as of the day before dfrom. This keeps the first day's
 				// entries out of the opening figure, because the loop below adds them itself.
 				double balance = Account.GetBalance(frmRepParam.accid, frmRepParam.dfrom.AddDays(-1.0));
-				// A positive balance goes into the first amount. A zero or negative balance goes
-				// into the second as a positive amount, so the running balance keeps its sign.
+				// A positive balance goes into the debit. A zero or negative balance goes into the
+				// credit as a positive amount, so the running balance keeps its sign.
 				if (balance > 0.0)
 				{
-					num = balance;
+					debit = balance;
 				}
 				else
 				{
-					num2 = -balance;
+					credit = -balance;
 				}
-				// The running balance starts at first amount minus second amount. For example, an
-				// opening balance of 200 gives 200, 0, and then 200.
-				num3 += num;
-				num3 -= num2;
+				// The running balance starts at debit minus credit. For example, an opening balance
+				// of 200 gives 200, 0, and then 200.
+				runningBalance += debit;
+				runningBalance -= credit;
 				// The opening row has no source record. It uses id 0, empty text fields and DBNull
 				// dates, and only its amount and balance columns carry values.
 				DataRow dataRow = dataTable.NewRow();
@@ -72,9 +72,9 @@ namespace SelvaZa
 				dataRow[ab.anc(-2057061306)] = string.Empty;
 				dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 				dataRow[ab.anc(-2057061302)] = string.Empty;
-				dataRow[ab.anc(-2057061280)] = num;
-				dataRow[ab.anc(-2057061252)] = num2;
-				dataRow[ab.anc(-2057060984)] = num3;
+				dataRow[ab.anc(-2057061280)] = debit;
+				dataRow[ab.anc(-2057061252)] = credit;
+				dataRow[ab.anc(-2057060984)] = runningBalance;
 				dataTable.Rows.Add(dataRow);
 				// Each day is queried on its own, with the same date as both bounds of the query.
 				// If dto is before dfrom the loop never runs, and the table holds only the opening
@@ -101,22 +101,22 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
 						// A DBNull amount is not converted and counts as 0, so no row reuses the
 						// amount of the row before it.
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						// The new balance is the previous balance plus the first amount minus the
-						// second. For example, 200 + 50 - 0 gives 250.
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						// The new balance is the previous balance plus the debit minus the credit.
+						// For example, 200 + 50 - 0 gives 250.
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					// Each reader is closed before the next query opens a new one.
@@ -136,20 +136,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057061306)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057061294)];
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -165,20 +165,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057061306)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057061294)];
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -197,20 +197,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -226,20 +226,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = dataReader[ab.anc(-2057067826)];
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -258,20 +258,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = string.Empty;
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -287,20 +287,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = string.Empty;
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -316,20 +316,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = string.Empty;
 						dataRow[ab.anc(-2057061294)] = System.DBNull.Value;
 						dataRow[ab.anc(-2057061302)] = string.Empty;
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -347,20 +347,20 @@ namespace SelvaZa
 						dataRow[ab.anc(-2057061306)] = dataReader[ab.anc(-2057154108)];
 						dataRow[ab.anc(-2057061294)] = dataReader[ab.anc(-2057064889)];
 						dataRow[ab.anc(-2057061302)] = string.Empty;
-						num = num2 = 0.0;
+						debit = credit = 0.0;
 						if (dataReader[ab.anc(-2057061280)] != System.DBNull.Value)
 						{
-							num = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
+							debit = System.Convert.ToDouble(dataReader[ab.anc(-2057061280)]);
 						}
 						if (dataReader[ab.anc(-2057061252)] != System.DBNull.Value)
 						{
-							num2 = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
+							credit = System.Convert.ToDouble(dataReader[ab.anc(-2057061252)]);
 						}
-						num3 += num;
-						num3 -= num2;
-						dataRow[ab.anc(-2057061280)] = num;
-						dataRow[ab.anc(-2057061252)] = num2;
-						dataRow[ab.anc(-2057060984)] = num3;
+						runningBalance += debit;
+						runningBalance -= credit;
+						dataRow[ab.anc(-2057061280)] = debit;
+						dataRow[ab.anc(-2057061252)] = credit;
+						dataRow[ab.anc(-2057060984)] = runningBalance;
 						dataTable.Rows.Add(dataRow);
 					}
 					dataReader.Close();
@@ -397,25 +397,25 @@ namespace SelvaZa
 			{
 				dataTable2 = MyTable.GetData(ab.anc(-2057154296) + ProgSettings.compid.ToString() + ab.anc(-2057152880));
 				dataTable2.Columns.Add(ab.anc(-2057152845), System.Type.GetType(ab.anc(-2057087552)));
-				double num = 0.0;
-				double num2 = 0.0;
+				double debit = 0.0;
+				double credit = 0.0;
 				System.Data.DataRow[] array = dataTable2.Select(ab.anc(-2057152818), string.Empty);
 				foreach (System.Data.DataRow dataRow in array)
 				{
 					// GetBalance returns its two figures through ref. The same variables are
 					// reused for every account.
-					Account.GetBalance(System.Convert.ToInt32(dataRow[ab.anc(-2057105137)]), frmRepParam.dto, frmRepParam.dfrom, ref num, ref num2);
+					Account.GetBalance(System.Convert.ToInt32(dataRow[ab.anc(-2057105137)]), frmRepParam.dto, frmRepParam.dfrom, ref debit, ref credit);
 					// The first figure is used when it is positive. Otherwise the second is used
 					// if it is positive. If neither is positive, the amount stays DBNull.
-					if (num > 0.0)
+					if (debit > 0.0)
 					{
-						dataRow[ab.anc(-2057152845)] = num;
+						dataRow[ab.anc(-2057152845)] = debit;
 					}
 					else
 					{
-						if (num2 > 0.0)
+						if (credit > 0.0)
 						{
-							dataRow[ab.anc(-2057152845)] = num2;
+							dataRow[ab.anc(-2057152845)] = credit;
 						}
 					}
 				}
@@ -464,23 +464,23 @@ namespace SelvaZa
 			{
 				dataTable2 = MyTable.GetData(ab.anc(-2057152780) + ProgSettings.compid.ToString() + ab.anc(-2057152880));
 				dataTable2.Columns.Add(ab.anc(-2057152845), System.Type.GetType(ab.anc(-2057087552)));
-				double num = 0.0;
-				double num2 = 0.0;
+				double debit = 0.0;
+				double credit = 0.0;
 				System.Data.DataRow[] array = dataTable2.Select(ab.anc(-2057152818), string.Empty);
 				foreach (System.Data.DataRow dataRow in array)
 				{
 					// The first figure is used when it is positive. Otherwise the second is used
 					// if it is positive. If neither is positive, the amount stays DBNull.
-					Account.GetBalance(System.Convert.ToInt32(dataRow[ab.anc(-2057105137)]), frmRepParam.dto, frmRepParam.dfrom, ref num, ref num2);
-					if (num > 0.0)
+					Account.GetBalance(System.Convert.ToInt32(dataRow[ab.anc(-2057105137)]), frmRepParam.dto, frmRepParam.dfrom, ref debit, ref credit);
+					if (debit > 0.0)
 					{
-						dataRow[ab.anc(-2057152845)] = num;
+						dataRow[ab.anc(-2057152845)] = debit;
 					}
 					else
 					{
-						if (num2 > 0.0)
+						if (credit > 0.0)
 						{
-							dataRow[ab.anc(-2057152845)] = num2;
+							dataRow[ab.anc(-2057152845)] = credit;
 						}
 					}
 				}

@@ -44,17 +44,17 @@ namespace SelvaZa
                 }
                 else
                 {
-                    string[] strArray2 = new string[9];
-                    strArray2[0] = ab.anc(-2057069032);
-                    strArray2[1] = ProgSettings.multicur.ToString();
-                    strArray2[2] = ab.anc(-2057068851);
-                    strArray2[3] = frm.dfrom.ToString(ab.anc(-2057088320));
-                    strArray2[4] = ab.anc(-2057051722);
-                    strArray2[5] = frm.dto.ToString(ab.anc(-2057088320));
-                    strArray2[6] = ab.anc(-2057051708);
-                    strArray2[7] = ProgSettings.compid.ToString();
-                    strArray2[8] = ab.anc(-2057068813);
-                    dat = MyTable.GetData(string.Concat(strArray2));
+                    string[] cmd = new string[9];
+                    cmd[0] = ab.anc(-2057069032);
+                    cmd[1] = ProgSettings.multicur.ToString();
+                    cmd[2] = ab.anc(-2057068851);
+                    cmd[3] = frm.dfrom.ToString(ab.anc(-2057088320));
+                    cmd[4] = ab.anc(-2057051722);
+                    cmd[5] = frm.dto.ToString(ab.anc(-2057088320));
+                    cmd[6] = ab.anc(-2057051708);
+                    cmd[7] = ProgSettings.compid.ToString();
+                    cmd[8] = ab.anc(-2057068813);
+                    dat = MyTable.GetData(string.Concat(cmd));
                 }
                 // An empty result shows the shared "nothing matches" warning and returns before
                 // any report is shown.
@@ -173,8 +173,8 @@ namespace SelvaZa
             }
             else
             {
-                string[] strArray2 = new string[] { ab.anc(-2057069115), ProgSettings.compid.ToString(), ab.anc(-2057069537), ProgSettings.compid.ToString(), ab.anc(-2057069459), ProgSettings.compid.ToString(), ab.anc(-2057069125) };
-                dat = MyTable.GetData(string.Concat(strArray2));
+                string[] cmd = new string[] { ab.anc(-2057069115), ProgSettings.compid.ToString(), ab.anc(-2057069537), ProgSettings.compid.ToString(), ab.anc(-2057069459), ProgSettings.compid.ToString(), ab.anc(-2057069125) };
+                dat = MyTable.GetData(string.Concat(cmd));
             }
             if (dat.Rows.Count == 0)
             {
@@ -207,8 +207,8 @@ namespace SelvaZa
                 }
                 else
                 {
-                    string[] strArray2 = new string[] { ab.anc(-2057076163), frm.dfrom.ToString(ab.anc(-2057088320)), ab.anc(-2057051722), frm.dto.ToString(ab.anc(-2057088320)), ab.anc(-2057051708), ProgSettings.compid.ToString(), ab.anc(-2057076206) };
-                    dat = MyTable.GetData(string.Concat(strArray2));
+                    string[] cmd = new string[] { ab.anc(-2057076163), frm.dfrom.ToString(ab.anc(-2057088320)), ab.anc(-2057051722), frm.dto.ToString(ab.anc(-2057088320)), ab.anc(-2057051708), ProgSettings.compid.ToString(), ab.anc(-2057076206) };
+                    dat = MyTable.GetData(string.Concat(cmd));
                 }
                 if (dat.Rows.Count == 0)
                 {
@@ -217,20 +217,20 @@ namespace SelvaZa
                 else
                 {
                     string[] textsran;
-                    string obj2;
+                    string reportFile;
                     if (MultiCurrency)
                     {
-                        obj2 = ab.anc(-2057069245);
+                        reportFile = ab.anc(-2057069245);
                         textsran = new string[] { ab.anc(-2057050541) };
                         string[] repPar = new string[] { frm.periodtext };
-                        Reporter.Show(dat, obj2, ab.anc(-2057075763), textsran, repPar, ab.anc(-2057084182));
+                        Reporter.Show(dat, reportFile, ab.anc(-2057075763), textsran, repPar, ab.anc(-2057084182));
                     }
                     else
                     {
-                        obj2 = ab.anc(-2057069245);
+                        reportFile = ab.anc(-2057069245);
                         textsran = new string[] { ab.anc(-2057050541) };
-                        string[] strArray3 = new string[] { frm.periodtext };
-                        Reporter.Show(dat, obj2, ab.anc(-2057075760), textsran, strArray3);
+                        string[] repPar = new string[] { frm.periodtext };
+                        Reporter.Show(dat, reportFile, ab.anc(-2057075760), textsran, repPar);
                     }
                 }
             }
@@ -563,8 +563,8 @@ namespace SelvaZa
                 }
                 else
                 {
-                    string[] strArray2 = new string[] { ab.anc(-2057075308), frm.dfrom.ToString(ab.anc(-2057088320)), ab.anc(-2057051722), frm.dto.ToString(ab.anc(-2057088320)), ab.anc(-2057051708), ProgSettings.compid.ToString(), ab.anc(-2057075313) };
-                    dat = MyTable.GetData(string.Concat(strArray2));
+                    string[] cmd = new string[] { ab.anc(-2057075308), frm.dfrom.ToString(ab.anc(-2057088320)), ab.anc(-2057051722), frm.dto.ToString(ab.anc(-2057088320)), ab.anc(-2057051708), ProgSettings.compid.ToString(), ab.anc(-2057075313) };
+                    dat = MyTable.GetData(string.Concat(cmd));
                 }
                 if (dat.Rows.Count == 0)
                 {
@@ -638,8 +638,8 @@ namespace SelvaZa
                 }
                 else
                 {
-                    string[] strArray2 = new string[] { ab.anc(-2057171407), frm.dfrom.ToString(ab.anc(-2057088320)), ab.anc(-2057051722), frm.dto.ToString(ab.anc(-2057088320)), ab.anc(-2057051708), ProgSettings.compid.ToString(), ab.anc(-2057073788) };
-                    dat = MyTable.GetData(string.Concat(strArray2));
+                    string[] cmd = new string[] { ab.anc(-2057171407), frm.dfrom.ToString(ab.anc(-2057088320)), ab.anc(-2057051722), frm.dto.ToString(ab.anc(-2057088320)), ab.anc(-2057051708), ProgSettings.compid.ToString(), ab.anc(-2057073788) };
+                    dat = MyTable.GetData(string.Concat(cmd));
                 }
                 if (dat.Rows.Count == 0)
                 {

@@ -14,7 +14,7 @@ namespace SelvaZa
             param.ShowDlg(ab.anc(-2057048932));
             if (param.DialogResult == DialogResult.OK)
             {
-                DataRow[] rowArray = null;
+                DataRow[] rows = null;
                 DataTable table;
                 // An empty group name runs the query for every item of the current company.
                 // Otherwise the name is added to the query text with each single quote doubled, so
@@ -36,30 +36,29 @@ namespace SelvaZa
                 {
                     for (int i = 0; i < table.Rows.Count; i++)
                     {
-                        double num = 0.0;
                         // The cell is cast straight to int, so a DBNull or non-integer value here
                         // throws instead of being skipped.
-                        num = Invent.GetStock((int) table.Rows[i][ab.anc(-2057088649)], DateTime.Today);
-                        double result = 0.0;
+                        double stock = Invent.GetStock((int) table.Rows[i][ab.anc(-2057088649)], DateTime.Today);
+                        double rate = 0.0;
                         // If the rate cannot be parsed, TryParse leaves it at 0, so that item's
                         // value is 0 rather than an error.
-                        double.TryParse(table.Rows[i][ab.anc(-2057096543)].ToString(), out result);
-                        table.Rows[i][ab.anc(-2057106345)] = num;
+                        double.TryParse(table.Rows[i][ab.anc(-2057096543)].ToString(), out rate);
+                        table.Rows[i][ab.anc(-2057106345)] = stock;
                         // Value is stock times rate, for example 12.5 units at 40 gives 500.
-                        table.Rows[i][ab.anc(-2057106332)] = num * result;
+                        table.Rows[i][ab.anc(-2057106332)] = stock * rate;
                         table.Rows[i][ab.anc(-2057106046)] = ProgSettings.compname;
                     }
                     // The filter runs only after every row has its computed values, so it can test
                     // them. It stays null when the query returned no rows.
-                    rowArray = table.Select(ab.anc(-2057048998));
+                    rows = table.Select(ab.anc(-2057048998));
                 }
                 // A null result (no rows fetched) and an empty result (nothing passed the filter)
                 // show the same message.
-                if (rowArray == null)
+                if (rows == null)
                 {
                     Msg.Info(ab.anc(-2057106078));
                 }
-                else if (rowArray.Length == 0)
+                else if (rows.Length == 0)
                 {
                     Msg.Info(ab.anc(-2057106078));
                 }
@@ -67,20 +66,20 @@ namespace SelvaZa
                 {
                     // ImportRow copies values by column name, so only the columns declared here
                     // reach the report. Their order and types set the layout the report receives.
-                    DataTable table2 = new DataTable();
-                    table2.Columns.Add(ab.anc(-2057102289), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057088649), Type.GetType(ab.anc(-2057087611)));
-                    table2.Columns.Add(ab.anc(-2057087358), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057087341), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057096543), Type.GetType(ab.anc(-2057087552)));
-                    table2.Columns.Add(ab.anc(-2057106345), Type.GetType(ab.anc(-2057087552)));
-                    table2.Columns.Add(ab.anc(-2057106332), Type.GetType(ab.anc(-2057087552)));
-                    table2.Columns.Add(ab.anc(-2057106046), Type.GetType(ab.anc(-2057087594)));
-                    for (int j = 0; j < rowArray.Length; j++)
+                    DataTable reportTable = new DataTable();
+                    reportTable.Columns.Add(ab.anc(-2057102289), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057088649), Type.GetType(ab.anc(-2057087611)));
+                    reportTable.Columns.Add(ab.anc(-2057087358), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057087341), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057096543), Type.GetType(ab.anc(-2057087552)));
+                    reportTable.Columns.Add(ab.anc(-2057106345), Type.GetType(ab.anc(-2057087552)));
+                    reportTable.Columns.Add(ab.anc(-2057106332), Type.GetType(ab.anc(-2057087552)));
+                    reportTable.Columns.Add(ab.anc(-2057106046), Type.GetType(ab.anc(-2057087594)));
+                    for (int j = 0; j < rows.Length; j++)
                     {
-                        table2.ImportRow(rowArray[j]);
+                        reportTable.ImportRow(rows[j]);
                     }
-                    Reporter.Show(table2, ab.anc(-2057096685), ab.anc(-2057048979));
+                    Reporter.Show(reportTable, ab.anc(-2057096685), ab.anc(-2057048979));
                 }
             }
         }
@@ -93,7 +92,7 @@ namespace SelvaZa
             {
                 string groupname = param.groupname;
                 string sgroupname = param.sgroupname;
-                DataRow[] rowArray = null;
+                DataRow[] rows = null;
                 DataTable table;
                 // Both group and subgroup are needed to narrow the query. If either is blank,
                 // every item of the company is listed.
@@ -113,45 +112,44 @@ namespace SelvaZa
                 {
                     for (int i = 0; i < table.Rows.Count; i++)
                     {
-                        double num = 0.0;
                         // The same per-item valuation as in ReportStockGroup, using stock as of
                         // today.
-                        num = Invent.GetStock((int) table.Rows[i][ab.anc(-2057088649)], DateTime.Today);
-                        double result = 0.0;
-                        double.TryParse(table.Rows[i][ab.anc(-2057096543)].ToString(), out result);
-                        table.Rows[i][ab.anc(-2057106345)] = num;
-                        table.Rows[i][ab.anc(-2057106332)] = num * result;
+                        double stock = Invent.GetStock((int) table.Rows[i][ab.anc(-2057088649)], DateTime.Today);
+                        double rate = 0.0;
+                        double.TryParse(table.Rows[i][ab.anc(-2057096543)].ToString(), out rate);
+                        table.Rows[i][ab.anc(-2057106345)] = stock;
+                        table.Rows[i][ab.anc(-2057106332)] = stock * rate;
                         table.Rows[i][ab.anc(-2057106046)] = ProgSettings.compname;
                     }
-                    rowArray = table.Select(ab.anc(-2057048998));
+                    rows = table.Select(ab.anc(-2057048998));
                 }
-                if (rowArray == null)
+                if (rows == null)
                 {
                     Msg.Info(ab.anc(-2057106078));
                 }
-                else if (rowArray.Length == 0)
+                else if (rows.Length == 0)
                 {
                     Msg.Info(ab.anc(-2057106078));
                 }
                 else
                 {
-                    DataTable table2 = new DataTable();
+                    DataTable reportTable = new DataTable();
                     // This table has one more leading column than the group report, to fit the
                     // subgroup layout.
-                    table2.Columns.Add(ab.anc(-2057101905), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057102289), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057088649), Type.GetType(ab.anc(-2057087611)));
-                    table2.Columns.Add(ab.anc(-2057087358), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057087341), Type.GetType(ab.anc(-2057087594)));
-                    table2.Columns.Add(ab.anc(-2057096543), Type.GetType(ab.anc(-2057087552)));
-                    table2.Columns.Add(ab.anc(-2057106345), Type.GetType(ab.anc(-2057087552)));
-                    table2.Columns.Add(ab.anc(-2057106332), Type.GetType(ab.anc(-2057087552)));
-                    table2.Columns.Add(ab.anc(-2057106046), Type.GetType(ab.anc(-2057087594)));
-                    for (int j = 0; j < rowArray.Length; j++)
+                    reportTable.Columns.Add(ab.anc(-2057101905), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057102289), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057088649), Type.GetType(ab.anc(-2057087611)));
+                    reportTable.Columns.Add(ab.anc(-2057087358), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057087341), Type.GetType(ab.anc(-2057087594)));
+                    reportTable.Columns.Add(ab.anc(-2057096543), Type.GetType(ab.anc(-2057087552)));
+                    reportTable.Columns.Add(ab.anc(-2057106345), Type.GetType(ab.anc(-2057087552)));
+                    reportTable.Columns.Add(ab.anc(-2057106332), Type.GetType(ab.anc(-2057087552)));
+                    reportTable.Columns.Add(ab.anc(-2057106046), Type.GetType(ab.anc(-2057087594)));
+                    for (int j = 0; j < rows.Length; j++)
                     {
-                        table2.ImportRow(rowArray[j]);
+                        reportTable.ImportRow(rows[j]);
                     }
-                    Reporter.Show(table2, ab.anc(-2057096685), ab.anc(-2057048764));
+                    Reporter.Show(reportTable, ab.anc(-2057096685), ab.anc(-2057048764));
                 }
             }
         }
